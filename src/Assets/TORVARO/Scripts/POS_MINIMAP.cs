@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class POS_MINIMAP : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+       
+    }
+}
