@@ -31,6 +31,13 @@ namespace UnityEngine
 
         public static void RegisterScene(int index, Action build) { scenes[index] = build; }
 
+        /// <summary>Makes an object a prefab asset: out of the scene (no messages, not found), a template for Instantiate.</summary>
+        public static GameObject Prefab(GameObject g)
+        {
+            foreach (var x in Tree(g)) x.asset = true;
+            return g;
+        }
+
         /// <summary>Forgets every object, coroutine and pending load (PlayerPrefs and statics of the game stay).</summary>
         public static void Reset()
         {

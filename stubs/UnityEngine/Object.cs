@@ -52,7 +52,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, keep;
+        internal bool active = true, keep, asset;
         public string tag = "Untagged";
         public int layer;
         public Transform transform { get; private set; }
@@ -70,7 +70,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return !destroyed && !asset && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
@@ -93,6 +93,7 @@ namespace UnityEngine
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+        public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
         public T[] GetComponentsInChildren<T>()
         {
             return Engine.Tree(this).SelectMany(g => g.components).Where(c => !c.destroyed).OfType<T>().ToArray();

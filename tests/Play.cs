@@ -1,0 +1,51 @@
+// Drives the game as the example host does: a fresh start at the menu with empty PlayerPrefs, typed commands.
+using System;
+using System.IO;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public abstract class Play : IDisposable
+    {
+        protected readonly Host host = new Host();
+
+        protected Play()
+        {
+            PlayerPrefs.Path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.json");
+            PlayerPrefs.DeleteAll();
+            Engine.Reset();
+            Statics.Reset();
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        }
+
+        /// <summary>Starts at the menu, with the prefs a test gives set before the scene wakes.</summary>
+        protected void Start(params (string key, object value)[] prefs)
+        {
+            foreach (var (k, v) in prefs) Pref(k, v);
+            host.Start();
+        }
+
+        protected static void Pref(string key, object v)
+        {
+            if (v is float f) PlayerPrefs.SetFloat(key, f); else if (v is string s) PlayerPrefs.SetString(key, s); else PlayerPrefs.SetInt(key, (int)v);
+        }
+
+        protected string Do(params string[] lines)
+        {
+            string output = string.Join("\n", lines.Select(host.Execute));
+            Assert.Empty(Engine.Errors);
+            return output;
+        }
+
+        protected T S<T>() where T : Component { return (T)host.Script(typeof(T).Name); }
+        protected static int I(string key) { return PlayerPrefs.GetInt(key); }
+        protected static float F(string key) { return PlayerPrefs.GetFloat(key); }
+
+        public void Dispose() { Engine.Reset(); }
+    }
+}
