@@ -41,36 +41,36 @@ namespace Example
             var g = new GameObject(name);
             var c = g.AddComponent<T>();
             setup?.Invoke(c);
-            Fill(c);
+            Fill(c, g.transform);
             return c;
         }
 
-        public static void Fill(object target)
+        public static void Fill(object target, Transform parent = null)
         {
             for (var t = target.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetValue(target) is object v && !(v is Array a && a.Length == 0)) continue;
-                    var value = Placeholder(f.FieldType, f.Name);
+                    var value = Placeholder(f.FieldType, f.Name, parent);
                     if (value != null) f.SetValue(target, value);
                 }
         }
 
-        static object Placeholder(Type t, string name)
+        static object Placeholder(Type t, string name, Transform parent = null)
         {
             if (t.IsArray)
             {
                 var e = t.GetElementType();
                 int n = Lengths.TryGetValue(name, out var l) ? l : 10;
                 var arr = Array.CreateInstance(e, n);
-                for (int i = 0; i < n; i++) arr.SetValue(Placeholder(e, name + "_" + i), i);
+                for (int i = 0; i < n; i++) arr.SetValue(Placeholder(e, name + "_" + i, parent), i);
                 return arr;
             }
-            if (t == typeof(GameObject)) return Blank(name, false);
+            if (t == typeof(GameObject)) return Child(Blank(name, false), parent);
             if (typeof(Component).IsAssignableFrom(t))
             {
-                var g = Blank(name);
+                var g = Child(Blank(name), parent);
                 return g.GetComponent(t) ?? g.AddComponent(t);
             }
             if (typeof(UnityEngine.Object).IsAssignableFrom(t))
@@ -86,6 +86,12 @@ namespace Example
                 return o;
             }
             return null;
+        }
+
+        static GameObject Child(GameObject g, Transform parent)
+        {
+            if (parent != null) g.transform.SetParent(parent, false);
+            return g;
         }
 
         /// <summary>Every scene has a main camera and a terrain.</summary>

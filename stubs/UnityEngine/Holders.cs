@@ -87,7 +87,9 @@ namespace UnityEngine
         public Material materialTemplate;
         public bool drawTreesAndFoliage = true;
         public float heightmapPixelError = 5f;
-        public float SampleHeight(Vector3 worldPosition) { return transform.position.y; }
+        /// <summary>A flat terrain: this height everywhere.</summary>
+        public float height = 20f;
+        public float SampleHeight(Vector3 worldPosition) { return height; }
     }
 
     namespace SocialPlatforms
