@@ -263,7 +263,7 @@ GameObject SPAWN_PLAYER = Instantiate(CAR_PREFAB[CURRENT_CAR],new Vector3(673.85
 	  
 	  if(GRAY_DETAIL>24){GR_EXCHANGE_SIVLER_BUT.interactable = true;}else{GR_EXCHANGE_SIVLER_BUT.interactable = false;};
 	  if(GRAY_DETAIL>49){GR_EXCHANGE_GOLD_BUT.interactable = true;}else{GR_EXCHANGE_GOLD_BUT.interactable = false;};
-	  if(SILVER_DETAIL>2){SL_EXCHANGE_GOLD_BUT.interactable = true;}else{SL_EXCHANGE_GOLD_BUT.interactable = false;};
+	  if(SILVER_DETAIL>1){SL_EXCHANGE_GOLD_BUT.interactable = true;}else{SL_EXCHANGE_GOLD_BUT.interactable = false;};
 	
 	}
 	
@@ -340,7 +340,7 @@ public void SILV_EXCHANGE_TO_GOLD(){
 	IMPROVE_WINDOW.SetActive(false);
 	if(GRAY_DETAIL>24){GR_EXCHANGE_SIVLER_BUT.interactable = true;}else{GR_EXCHANGE_SIVLER_BUT.interactable = false;};
 	  if(GRAY_DETAIL>49){GR_EXCHANGE_GOLD_BUT.interactable = true;}else{GR_EXCHANGE_GOLD_BUT.interactable = false;};
-	  if(SILVER_DETAIL>9){SL_EXCHANGE_GOLD_BUT.interactable = true;}else{SL_EXCHANGE_GOLD_BUT.interactable = false;};
+	  if(SILVER_DETAIL>1){SL_EXCHANGE_GOLD_BUT.interactable = true;}else{SL_EXCHANGE_GOLD_BUT.interactable = false;};
 	}
 	
 	public void CLOSE_EXCHANGE(){

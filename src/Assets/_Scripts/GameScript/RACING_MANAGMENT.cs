@@ -736,7 +736,7 @@ public class RACING_MANAGMENT : MonoBehaviour
                 CLASSIC_MIN.text = "0" + RACE_PREFAB.TARGET_MIN_ + ":";
                 if(RACE_PREFAB.TARGET_SEC_<10)
                 {
-                    CLASSIC_SEC.text = "0:" + RACE_PREFAB.TARGET_SEC_;
+                    CLASSIC_SEC.text = "0" + RACE_PREFAB.TARGET_SEC_;
                 }else
                 {
                     CLASSIC_SEC.text = "" + RACE_PREFAB.TARGET_SEC_;
@@ -1710,7 +1710,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
         if(EVENTS_MANAGMENT.TIME_PICKUP==true)
         {
-            if(MIN>1)
+            if(MIN>0)
             {
                 if(SEC>3)
                 {
@@ -1729,7 +1729,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
     public void TIMER_()
     {
-        if(MIN>1)
+        if(MIN>0)
         {
             if(SEC>3)
             {
@@ -2139,10 +2139,10 @@ public class RACING_MANAGMENT : MonoBehaviour
         {
             if(MENU_MANAGER.LANGUAGE==0)
             {
-                STAVKA_CHANCE.text = "Оч. высок";
+                STAVKA_CHANCE.text = "Оч. низк";
             }else
             {
-                STAVKA_CHANCE.text = "Very high";
+                STAVKA_CHANCE.text = "Very low";
             }
             KOEF_ = 4;
 

@@ -1169,9 +1169,9 @@ public class MENU_MANAGER : MonoBehaviour
     if (PlayerPrefs.GetInt("TEXTURES") == 2)
       QualitySettings.SetQualityLevel(0, false);
     if (PlayerPrefs.GetInt("FPS") == 1)
-      Application.targetFrameRate = 30;
-    else
       Application.targetFrameRate = 60;
+    else
+      Application.targetFrameRate = 30;
     if (PlayerPrefs.GetInt("SHADOW") == 1)
       QualitySettings.shadows = ShadowQuality.HardOnly;
     else
@@ -1505,7 +1505,7 @@ public class MENU_MANAGER : MonoBehaviour
       }
       if (PlayerPrefs.GetInt("SEASON_0") == 1 & PlayerPrefs.GetInt("SEASON_1") == 1 & PlayerPrefs.GetInt("SEASON_2") == 1 & PlayerPrefs.GetInt("SEASON_3") == 1 & PlayerPrefs.GetInt("SEASON_4") == 1 & PlayerPrefs.GetInt("SEASON_5") == 1 & PlayerPrefs.GetInt("SEASON_6") == 1 & PlayerPrefs.GetInt("SEASON_7") == 1 & PlayerPrefs.GetInt("SEASON_8") == 1 && PlayerPrefs.GetInt("SEASON_9") == 1 & PlayerPrefs.GetInt("SEASON_10") == 1 & PlayerPrefs.GetInt("SEASONS_COMPLETE") == 0)
       {
-        this.GAME_COMPLETE.SetActive(false);
+        this.GAME_COMPLETE.SetActive(true);
         PlayerPrefs.Save();
       }
       if (PlayerPrefs.GetInt("TUTORIAL_7") == 1 && !this.TUT_3.activeInHierarchy && PlayerPrefs.GetInt("TUTORIAL_1") == 1)
@@ -2009,7 +2009,6 @@ public class MENU_MANAGER : MonoBehaviour
   private void Update()
   {
     bool flag = true;
-    this.BENZIN_FILL = 1f;
     if (this.FREE_UI.activeInHierarchy)
     {
       if (MENU_MANAGER.EVENTS_)
@@ -2513,7 +2512,7 @@ public class MENU_MANAGER : MonoBehaviour
     this.FREE_EVENING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.FREE_LOC1.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.FREE_LOC2.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-    this.FREE_LOC2.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+    this.FREE_LOC3.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.free_day_time = 0;
     this.free_day_time2 = 0;
     MENU_MANAGER.FREE_MODE_RIDE = true;
