@@ -17,7 +17,7 @@ namespace Example
   click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners)
   touch NAME                 the player's car touches the object NAME (OnTriggerEnter / OnCollisionEnter)
   leave NAME                 the player's car leaves the object NAME (OnTriggerExit)
-  set TYPE.FIELD VALUE       set a static field, or the field of a script in the scene (the car's physics, input)
+  set TYPE.FIELD VALUE       set a static field, a script's field or slider (the car's physics, input, Input.JoystickNames)
   key NAME                   press a key or button (Escape, BACK, CHANGE_LIGHT) for the next frame
   joy NAME X Y               move an on-screen joystick
   invite NAME                an invitation from NAME reaches the game
@@ -106,10 +106,18 @@ namespace Example
         /// <summary>The first script of that type in the loaded scene.</summary>
         public Component Script(string type)
         {
-            var t = game.GetType(type) ?? stubs.GetType(type) ?? throw new ArgumentException("no script " + type);
+            var t = Type(type);
             return Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent(t)).FirstOrDefault(c => c != null)
                 ?? Engine.Objects.Select(g => g.GetComponent(t)).FirstOrDefault(c => c != null)
                 ?? throw new ArgumentException(type + " is not in the scene");
+        }
+
+        /// <summary>A type of the game or the stand-ins by its name, with or without namespace.</summary>
+        Type Type(string name)
+        {
+            return game.GetType(name) ?? stubs.GetType(name)
+                ?? game.GetTypes().Concat(stubs.GetTypes()).FirstOrDefault(t => t.Name == name)
+                ?? throw new ArgumentException("no type " + name);
         }
 
         static object Field(object target, string name)
@@ -140,10 +148,11 @@ namespace Example
         {
             int dot = path.LastIndexOf('.');
             string type = path.Substring(0, dot), name = path.Substring(dot + 1);
-            var t = game.GetType(type) ?? stubs.GetType(type) ?? throw new ArgumentException("no type " + type);
+            var t = Type(type);
             var f = t.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
                 ?? throw new ArgumentException("no field " + path);
-            if (f.IsStatic) f.SetValue(null, Parse(f.FieldType, value));
+            if (f.FieldType == typeof(Slider)) ((Slider)f.GetValue(Script(type))).value = (float)Parse(typeof(float), value);
+            else if (f.IsStatic) f.SetValue(null, Parse(f.FieldType, value));
             else if (t == typeof(RCC_CarControllerV3))
                 f.SetValue(GameObject.FindGameObjectWithTag("Player").GetComponent<RCC_CarControllerV3>(), Parse(f.FieldType, value));
             else f.SetValue(Script(type), Parse(f.FieldType, value));
@@ -153,6 +162,7 @@ namespace Example
         {
             if (t == typeof(string)) return v;
             if (t == typeof(bool)) return v == "true" || v == "1";
+            if (t == typeof(string[])) return v.Length == 0 ? new string[0] : v.Split(',');
             if (t.IsEnum) return Enum.Parse(t, v);
             if (t == typeof(GameObject)) return v == "null" ? null : v == "car" ? GameObject.FindGameObjectWithTag("Player") : Named(v);
             return Convert.ChangeType(v, t, CultureInfo.InvariantCulture);

@@ -35,6 +35,12 @@ namespace Game.Tests
             if (v is float f) PlayerPrefs.SetFloat(key, f); else if (v is string s) PlayerPrefs.SetString(key, s); else PlayerPrefs.SetInt(key, (int)v);
         }
 
+        /// <summary>A returning player (no first-run defaults), in English, with the prefs a test gives.</summary>
+        protected void Returning(params (string key, object value)[] prefs)
+        {
+            Start(new[] { ("SCREEN", (object)1), ("LANGUAGE", 1), ("MAIN_VOLUME", 1f), ("DAY2", System.DateTime.Now.Day), ("DAY3", System.DateTime.Now.Day), ("POLITIC", 1), ("HOUR", System.DateTime.Now.Hour), ("DAY", System.DateTime.Now.Day) }.Concat(prefs).ToArray());
+        }
+
         protected string Do(params string[] lines)
         {
             string output = string.Join("\n", lines.Select(host.Execute));
@@ -43,6 +49,7 @@ namespace Game.Tests
         }
 
         protected T S<T>() where T : Component { return (T)host.Script(typeof(T).Name); }
+        protected static bool On(GameObject g) { return g.activeInHierarchy; }
         protected static int I(string key) { return PlayerPrefs.GetInt(key); }
         protected static float F(string key) { return PlayerPrefs.GetFloat(key); }
 

@@ -15,7 +15,7 @@ namespace Game.Tests
         {
             if (initial == null)
             {
-                var skip = new[] { typeof(Engine), typeof(PlayerPrefs), typeof(Time), typeof(Input) };
+                var skip = new[] { typeof(Engine), typeof(PlayerPrefs), typeof(Time) };
                 initial = typeof(MENU_MANAGER).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes())
                     .Where(t => !t.IsGenericTypeDefinition && !skip.Contains(t))
                     .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
