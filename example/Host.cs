@@ -15,6 +15,7 @@ namespace Example
   run N                      run N frames (1/60 s each)
   press SCRIPT METHOD [ARG]  call a public handler of a script in the scene, as a button's onClick does
   click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners)
+  click NAME                 click the Button of the object NAME (a race of the menu's list: RACE_0 .. RACE_4)
   touch NAME                 the player's car touches the object NAME (OnTriggerEnter / OnCollisionEnter)
   leave NAME                 the player's car leaves the object NAME (OnTriggerExit)
   set TYPE.FIELD VALUE       set a static field, a script's field or slider (the car's physics, input, Input.JoystickNames)
@@ -67,7 +68,10 @@ namespace Example
                         Engine.EndOfFrame();
                         break;
                     }
-                case "click": ((Button)Field(Script(a[1]), a[2])).onClick.Invoke(); break;
+                case "click":
+                    (a.Length > 2 ? (Button)Field(Script(a[1]), a[2]) : Named(a[1]).GetComponent<Button>()).onClick.Invoke();
+                    Engine.EndOfFrame();
+                    break;
                 case "touch":
                     {
                         var target = Named(a[1]);

@@ -112,6 +112,7 @@ namespace Example
                 m.ONLINE_BUTTON = Blank("ONLINE_BUTTON").GetComponent<Button>();
                 m.ONLINE_BUTTON.gameObject.AddComponent<INTERNTER_CHECK>().IS_BUTTON = true;
             });
+            menu.FREERACE_BUTTON.onClick.AddListener(menu.LOAD_GARAGE);
             Add<OPTIONS_MANAGER>("OPTIONS_MANAGER");
             foreach (var (rus, eng) in new[] { ("Карьера", "Career"), ("Гараж", "Garage"), ("Настройки", "Options") })
             {
@@ -139,6 +140,9 @@ namespace Example
             });
             foreach (var part in UiParts) if (r.GetComponent(part) == null) r.gameObject.AddComponent(part);
             r.transform.SetParent(list.transform, false);
+            var click = r.GetComponent<Button>().onClick;
+            click.AddListener(r.GET_INFO);
+            click.AddListener(list.transform.parent.GetComponent<MENU_MANAGER>().SELECT_RACE);
         }
 
         // ---------------------------------------------------------------- scene 1: the loading screen
