@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class MenuRewardTests : Play
+    {
+        MENU_MANAGER M { get { return S<MENU_MANAGER>(); } }
+
+        [Fact]
+        public void CasesNeedTheFirstCarAndPayFromFreeCasesOrMoney()
+        {
+            Returning(("CAR_0", 0), ("FREE_CASES", 1), ("MONEY", 3000), ("TUTORIAL_8", 0));
+            Do("run 1", "press MENU_MANAGER OPEN_CASES");
+            Assert.False(On(M.CASES_UI));
+            PlayerPrefs.SetInt("CAR_0", 1);
+            Do("press MENU_MANAGER OPEN_CASES");
+            Assert.True(On(M.CASES_UI));
+            Assert.True(On(M.TUT_5));
+            Do("press MENU_MANAGER CLOSE_TUT_8");
+            Assert.Equal(1, I("TUTORIAL_8"));
+            Do("press MENU_MANAGER SELECT_CASE 3");
+            Assert.False(M.CASE_OPEN_BTN.interactable);
+            Do("press MENU_MANAGER SELECT_CASE 2");
+            Assert.True(M.CASE_OPEN_BTN.interactable);
+            Do("press MENU_MANAGER SELECT_CASE 1", "press MENU_MANAGER OPEN_CASE");
+            Assert.Equal(0, I("FREE_CASES"));
+            Assert.True(On(M.OPEN_CASE_OBJ));
+            Assert.True(RACING_MANAGMENT.PLAYER_MONEY_ADD >= 100);
+            Assert.True(I("GRAY_DET") >= 1);
+            Do("press MENU_MANAGER GET_CASE");
+            Assert.False(On(M.OPEN_CASE_OBJ));
+            Do("press MENU_MANAGER CLOSE_CASES");
+            Assert.False(On(M.CASES_UI));
+        }
+
+        [Fact]
+        public void RaceRewardIsCountedUpAndLevelsUp()
+        {
+            MENU_MANAGER.IS_GARAGE_RETURN = true;
+            RACING_MANAGMENT.PLAYER_MONEY_ADD = 500;
+            RACING_MANAGMENT.PLAYER_XP_ADD = 0.2f;
+            Returning(("MONEY", 100), ("XP_LEVEL", 0.9f), ("LEVEL", 2), ("TUTORIAL_5", 1));
+            Do("run 30");
+            Assert.InRange(RACING_MANAGMENT.PLAYER_MONEY_ADD, 1, 499);
+            Do("run 60");
+            Assert.Equal(600, I("MONEY"));
+            Assert.Equal("600 $", M.PLAYER_MONEY.text);
+            Do("run 60");
+            Assert.Equal(3, I("LEVEL"));
+            Assert.Equal(0f, F("XP_LEVEL"));
+            Assert.Equal("3 Level", M.PLAYER_LEVEL.text);
+            Do("run 130");
+            Assert.True(On(M.LEVEL_UP_UI));
+            Assert.Equal("2 Level", M.LEVEL_UP_OLD_LVL.text);
+            Do("press MENU_MANAGER CLOSE_LEVEL_UP");
+            Assert.Equal("+3000$", M.LEVEL_UP_ADD_MONEY.text);
+            Do("press MENU_MANAGER CLOSE_LEVEL_UP2", "run 260");
+            Assert.False(On(M.LEVEL_UP_UI2));
+            Assert.Equal(3600, I("MONEY"));
+            Assert.Equal(150, I("GRAY_DET"));
+        }
+
+        [Fact]
+        public void DailyGiftGivesMoneyByDayAndPartsByNight()
+        {
+            Returning(("DAY2", DateTime.Now.Day == 1 ? 2 : 1), ("LEVEL", 0));
+            Do("run 1", "press MENU_MANAGER GET_GIFT");
+            Assert.True(On(M.GIFT_UI));
+            bool day = DateTime.Now.Hour > 6 && DateTime.Now.Hour < 18;
+            Assert.Equal(day ? "Daily bonus" : "Night bonus", M.GIFT_UI_TXT.text);
+            Do("press MENU_MANAGER CLOSE_GIFT");
+            Assert.Equal(DateTime.Now.Day, I("DAY2"));
+            Assert.Equal(day ? 1500 : 0, RACING_MANAGMENT.PLAYER_MONEY_ADD);
+            Assert.Equal(day ? 0 : 50, I("GRAY_DET"));
+            Do("press MENU_MANAGER CLOSE_GIFT2");
+            Assert.True(On(M.GIFT_));
+        }
+
+        [Fact]
+        public void CompletedSeasonPaysItsPrize()
+        {
+            MENU_MANAGER.IS_GARAGE_RETURN = true;
+            Returning(Enumerable.Range(0, 10).Select(i => ("SEASON_0RACE_" + i, (object)1)).ToArray());
+            Do("run 1", "press MENU_MANAGER COMPLETE_SEASON");
+            Assert.Equal("+10000$", M.SEASON_COMPLETE_MONEY.text);
+            Assert.True(On(M.SEASON_COMPLETE_GET));
+            Do("press MENU_MANAGER GET_COMPLETE_SEASON");
+            Assert.Equal(10000, RACING_MANAGMENT.PLAYER_MONEY_ADD);
+        }
+
+        [Fact]
+        public void NewGameResetsTheSaves()
+        {
+            Returning(("MONEY", 5000), ("CAR_3", 1), ("STARS", 0));
+            Do("run 1", "press MENU_MANAGER NEW_GAME");
+            Assert.True(On(M.NEW_GAME_UI));
+            Do("press MENU_MANAGER CANCEL_NEW_GAME");
+            Assert.False(On(M.NEW_GAME_UI));
+            MENU_MANAGER.GOOGLE_ENTER = false;
+            Do("press MENU_MANAGER NEW_GAME", "press MENU_MANAGER CONT_NEW_GAME_");
+            Assert.True(On(M.NEW_GAME_2UI));
+            Do("press MENU_MANAGER ACCEPT_NEW_GAME");
+            Assert.Equal(0, I("MONEY"));
+            Assert.Equal(0, I("CAR_3"));
+            Assert.Equal(1, I("NEW_GAME"));
+            Assert.True(M.CONTINUE_BUTTON.interactable);
+            Assert.True(On(M.CARRER_UI));
+        }
+
+        [Fact]
+        public void NewGameWithStarsReloadsTheMenu()
+        {
+            Returning(("STARS", 4));
+            Assert.Contains("scene 0 loaded", Do("run 1", "press MENU_MANAGER ACCEPT_NEW_GAME", "run 1"));
+            Assert.Equal(0, I("STARS"));
+        }
+
+        [Fact]
+        public void FreeRideSetupReachesTheStaticsAndLeadsToTheGarage()
+        {
+            Returning(("LEVEL", 0));
+            Do("run 1", "press MENU_MANAGER OPEN_FREERIDE");
+            Assert.True(MENU_MANAGER.FREE_MODE_RIDE);
+            Assert.True(On(M.FREE_UI));
+            Do("press MENU_MANAGER SEL_LOC3", "press MENU_MANAGER SEL_HIGH_CLOUDS", "press MENU_MANAGER SEL_NIGHT",
+               "press MENU_MANAGER POLICE_BUT", "press MENU_MANAGER EVENT_BUT", "run 1");
+            Assert.Equal(4, RACE_PREFAB.LOCATION_SELECT);
+            Assert.Equal("CLOUD_HIGH_NIGHT", GAME_MANAGMENT.CURRENT_TIME);
+            Assert.False(MENU_MANAGER.POLICE_);
+            Assert.False(MENU_MANAGER.EVENTS_);
+            Assert.True(M.FREERACE_BUTTON.interactable);
+            Do("press MENU_MANAGER CLOSE_FREERIDE", "press MENU_MANAGER OPEN_FREERIDE");
+            Assert.Equal(Color.white, M.FREE_LOC3.GetComponent<UnityEngine.UI.Image>().color);
+            Assert.False(MENU_MANAGER.FREE_RIDE_SEL_CAR != 0);
+            Do("press MENU_MANAGER SEL_LOC1", "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_MORNING", "run 1");
+            Assert.Equal("CLEAR_MORNING", GAME_MANAGMENT.CURRENT_TIME);
+            Assert.Contains("scene 2 loaded", Do("click MENU_MANAGER FREERACE_BUTTON", "run 1"));
+            Assert.True(MENU_MANAGER.FREE_MODE_RIDE);
+        }
+
+        [Fact]
+        public void SignInEnablesOnlineAndAnInvitationArrives()
+        {
+            Returning();
+            Do("run 1");
+            Assert.True(MENU_MANAGER.GOOGLE_ENTER);
+            Assert.True(M.ONLINE_BUTTON.interactable);
+            Do("invite Alice");
+            Assert.True(MULTIPLAYER.INCOME_);
+            Assert.Equal("Alice", MULTIPLAYER.NAME_INCOME);
+            Do("press MENU_MANAGER OPEN_ACHIV");
+            Assert.Equal("achievements", Social.ShownUI);
+            Do("press MENU_MANAGER OPEN_LEAD");
+            Assert.Equal("leaderboard", Social.ShownUI);
+            Do("press MENU_MANAGER ONLINE", "run 15");
+            Assert.True(MENU_MANAGER.MULTIPLAYER_MODE);
+            Assert.True(On(M.FREE_UI));
+            Assert.True(On(M.MULTI_TUT));
+            Assert.False(M.ONLINE_BUTTON.interactable);
+            Do("press MENU_MANAGER CLOSE_MULTI_TUT", "press MENU_MANAGER QUIT_ONLINE");
+            Assert.False(MENU_MANAGER.MULTIPLAYER_MODE);
+            Assert.False(On(M.MULTI_TUT));
+        }
+
+        [Fact]
+        public void OfflineDeviceCannotSignInOrGoOnline()
+        {
+            Application.internetReachability = NetworkReachability.NotReachable;
+            Returning();
+            Do("run 15");
+            Assert.False(MENU_MANAGER.GOOGLE_ENTER);
+            Assert.False(M.ONLINE_BUTTON.interactable);
+            Do("online on", "press MENU_MANAGER CONNECT");
+            Assert.True(MENU_MANAGER.GOOGLE_ENTER);
+            Assert.True(M.ONLINE_BUTTON.interactable);
+        }
+    }
+}
