@@ -25,7 +25,7 @@ namespace Game.Tests
         public void ChosenRaceHandsItsDataOnAndStartsWithFuel()
         {
             Returning(("CAR_0", 1), ("BENZIN", 1f), ("LEVEL", 0));
-            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_1");
+            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_1");
             Assert.True(M.RACE_BUTTON.interactable);
             Assert.Equal("SNOW_DAY", GAME_MANAGMENT.CURRENT_TIME);
             Assert.Equal(1, RACE_PREFAB.RACE_TYPE);
@@ -41,7 +41,7 @@ namespace Game.Tests
         public void RaceNeedingACarThePlayerLacksAsksForIt()
         {
             Returning(("CAR_0", 1));
-            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_4");
+            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_4");
             Assert.False(M.RACE_BUTTON.interactable);
             Assert.True(On(M.NEED_CAR_UI));
             Assert.Equal("PETITE XS", M.NEED_CAR_NAME.text);
@@ -53,7 +53,7 @@ namespace Game.Tests
         public void WonRacePaysLessAgain()
         {
             Returning(("CAR_0", 1), ("SEASON_0RACE_0", 1), ("BENZIN", 1f));
-            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_0", "press MENU_MANAGER START_RACE");
+            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_0", "press MENU_MANAGER START_RACE");
             Assert.Equal(200, RACE_PREFAB.MONEY_);
         }
 
@@ -61,7 +61,7 @@ namespace Game.Tests
         public void WithoutFuelTheRefuelPanelOffersMoneyOrAds()
         {
             Returning(("CAR_0", 1), ("BENZIN", 0.1f), ("MONEY", 2000), ("LEVEL", 2));
-            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_0", "press MENU_MANAGER START_RACE", "run 1");
+            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_0", "press MENU_MANAGER START_RACE", "run 1");
             Assert.Equal(0, Application.loadedLevel);
             Assert.True(On(M.NEED_BENZ_UI));
             Assert.Equal("FULL TANK - 1000$", M.BENZ_TEXT_.text);

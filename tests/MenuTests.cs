@@ -44,7 +44,7 @@ namespace Game.Tests
             Returning(("BENZIN", 0.3f), ("HOUR", (DateTime.Now.Hour + 1) % 24), ("DAY", Today));
             Do("run 1");
             Assert.Equal(0.8f, F("BENZIN"), 3);
-            Engine.Reset();
+            Restart();
             Returning(("BENZIN", 0.3f), ("HOUR", DateTime.Now.Hour), ("DAY", OtherDay));
             Do("run 1");
             Assert.Equal(1f, F("BENZIN"));
@@ -57,7 +57,7 @@ namespace Game.Tests
             Do("run 1");
             Assert.True(On(S<MENU_MANAGER>().GIFT_));
             Assert.Equal(1, I("FREE_CASES"));
-            Engine.Reset(); Statics.Reset();
+            Restart();
             Returning(("FREE_CASES", 0));
             Do("run 1");
             Assert.False(On(S<MENU_MANAGER>().GIFT_));
@@ -171,7 +171,7 @@ namespace Game.Tests
             Assert.True(On(m.SEASONS_OBJ[0]));
             Do("press MENU_MANAGER BACK_TO_MENU");
             Assert.True(On(m.MENU_UI));
-            Engine.Reset(); Statics.Reset();
+            Restart();
             Returning(("STARS", 20));
             Do("run 1", "press MENU_MANAGER CONTINUE", "press MENU_MANAGER NEXT_SEASON");
             Assert.False(On(S<MENU_MANAGER>().CLOSEN_SEASON));

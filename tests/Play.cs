@@ -53,6 +53,14 @@ namespace Game.Tests
         protected static int I(string key) { return PlayerPrefs.GetInt(key); }
         protected static float F(string key) { return PlayerPrefs.GetFloat(key); }
 
+        /// <summary>A fresh start within a test: no objects, statics as at first, empty PlayerPrefs.</summary>
+        protected static void Restart()
+        {
+            Engine.Reset();
+            Statics.Reset();
+            PlayerPrefs.DeleteAll();
+        }
+
         public void Dispose() { Engine.Reset(); }
     }
 }
