@@ -10,7 +10,7 @@ namespace Example
         /// <summary>A player car prefab: tagged "Player", with the car controller, camera config and headlights.</summary>
         static GameObject Car(string name, bool ai = false)
         {
-            var g = new GameObject(name, typeof(RCC_CarControllerV3), typeof(RCC_CameraConfig)) { tag = ai ? "Untagged" : "Player" };
+            var g = new GameObject(name, typeof(RCC_CarControllerV3), typeof(RCC_CameraConfig), typeof(BoxCollider)) { tag = ai ? "Untagged" : "Player" };
             if (ai) g.AddComponent<RCC_AICarController>();
             Fill(g.AddComponent<HEADLIGHT_CONTROL>(), g.transform);
             return Engine.Prefab(g);
@@ -120,6 +120,7 @@ namespace Example
             if (id == CheckpointRace)
             {
                 var points = Enumerable.Range(1, 3).Select(i => Trigger<CHECKPOINT_>("POINT_" + i, t, c => c.ADD_SEC = 10)).ToArray();
+                for (int i = 0; i < 3; i++) points[i].transform.position = new Vector3(300 + 100 * i, 20, 300);
                 t.gameObject.AddComponent<STRELKA_MANAGMENT>().POINTS = points;
                 Trigger<LOOK_STRELKA>("STRELKA", t);
             }
