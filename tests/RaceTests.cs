@@ -117,6 +117,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TimePickupTakesThreeSecondsBorrowingAMinute()
+        {
+            Race(1);
+            Go();
+            Do("run 3000");
+            for (int i = 0; i < 100 && R.TIMER_SEC.text != "01"; i++) Do("run 1");
+            Assert.Equal("01:", R.TIMER_MIN.text);
+            Assert.Equal("01", R.TIMER_SEC.text);
+            Do("set EVENTS_MANAGMENT.TIME_PICKUP true", "run 1");
+            Assert.Equal("00:", R.TIMER_MIN.text);
+            Assert.Equal("58", R.TIMER_SEC.text);
+            Assert.Equal("Add time +3 sec", S<EVENTS_MANAGMENT>().TIME_ADD_SEC_TXT.text);
+        }
+
+        [Fact]
         public void ClassicRaceEndsAtItsTimeLimitAndIsLost()
         {
             Race(1);
