@@ -16,7 +16,8 @@ namespace Example
   press SCRIPT METHOD [ARG]  call a public handler of a script in the scene, as a button's onClick does
   click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners)
   click NAME                 click the Button of the object NAME (a race of the menu's list: RACE_0 .. RACE_4)
-  touch NAME [CAR]           the player's car (or the car CAR, such as AI_1) touches the object NAME (OnTriggerEnter / OnCollisionEnter)
+  touch NAME [CAR]           the player's car (or the car CAR, such as AI_1) enters the trigger NAME (OnTriggerEnter)
+  hit NAME [CAR]             the player's car (or the car CAR) collides with the object NAME (OnCollisionEnter)
   leave NAME                 the player's car leaves the object NAME (OnTriggerExit)
   set TYPE.FIELD VALUE       set a static field, a script's field or slider (the car's physics, input, Input.JoystickNames)
   key NAME                   press a key or button (Escape, BACK, CHANGE_LIGHT) for the next frame
@@ -77,7 +78,12 @@ namespace Example
                         var target = Named(a[1]);
                         var by = a.Length > 2 ? Named(a[2]).GetComponent<Collider>() : PlayerCollider();
                         target.SendMessage("OnTriggerEnter", by);
-                        target.SendMessage("OnCollisionEnter", new Collision { collider = by });
+                        break;
+                    }
+                case "hit":
+                    {
+                        var by = a.Length > 2 ? Named(a[2]).GetComponent<Collider>() : PlayerCollider();
+                        Named(a[1]).SendMessage("OnCollisionEnter", new Collision { collider = by });
                         break;
                     }
                 case "leave": Named(a[1]).SendMessage("OnTriggerExit", PlayerCollider()); break;
