@@ -79,7 +79,7 @@ namespace Example
                 o.name = name;
                 return o;
             }
-            if (t.IsClass && t.IsSerializable && t != typeof(string))
+            if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t != typeof(string))
             {
                 var o = Activator.CreateInstance(t);
                 Fill(o);

@@ -251,6 +251,9 @@ namespace Game.Tests
             Assert.Equal("CAR_0(Clone)", MULTIPLAYER.CAR.name);
             Do("press RACING_MANAGMENT START_RACE", "run 100");
             Assert.True(RACING_MANAGMENT.CAR_START);
+            Assert.Equal(10, Engine.Objects.Count(g => g.name == "GIFT(Clone)"));
+            Do("touch GIFT(Clone)", "run 1");
+            Assert.Equal(2000, I("MONEY"));
             Do("set GAME_MANAGMENT.FUEL 0", "run 1");
             Assert.True(MULTIPLAYER.IN_BENZIN_PLAYER);
             Assert.Contains("scene 0 loaded", Do("press GAME_MANAGMENT ACCEPT_QUIT", "run 1"));

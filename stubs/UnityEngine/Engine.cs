@@ -284,7 +284,7 @@ namespace UnityEngine
                 return copy;
             }
             var t = v.GetType();
-            if (!(v is Object) && t.IsClass && t.IsSerializable && !(v is string) && !(v is Delegate))
+            if (!(v is Object) && t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !(v is string) && !(v is Delegate))
             {
                 var copy = Activator.CreateInstance(t);
                 CopyFields(v, copy, map);
