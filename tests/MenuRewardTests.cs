@@ -177,6 +177,8 @@ namespace Game.Tests
             Do("online on", "press MENU_MANAGER CONNECT");
             Assert.True(MENU_MANAGER.GOOGLE_ENTER);
             Assert.True(M.ONLINE_BUTTON.interactable);
+            Do("online off", "run 15");
+            Assert.False(M.ONLINE_BUTTON.interactable);
         }
     }
 }
