@@ -7,7 +7,6 @@ using System.Linq;
 namespace UnityEngine
 {
     public class Texture : Object { }
-    public class Texture2D : Texture { }
     public class Cubemap : Texture { }
     public class Sprite : Object { }
     public class Flare : Object { }
@@ -32,22 +31,18 @@ namespace UnityEngine
         {
             get { return Engine.Objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
         }
-        public float fieldOfView = 60f;
     }
 
     public class Light : Behaviour
     {
         public Flare flare;
-        public float intensity = 1f;
-        public Color color = Color.white;
     }
-    public class LensFlare : Behaviour { public Flare flare; public float brightness = 1f; }
+    public class LensFlare : Behaviour { public Flare flare; }
 
     public class Renderer : Component
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
     public class MeshRenderer : Renderer { }
     public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
@@ -59,19 +54,15 @@ namespace UnityEngine
         public bool isPlaying, loop, mute;
         public void Play() { isPlaying = true; time = 0; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
     }
     public static class AudioListener { public static float volume = 1f; public static bool pause; }
 
     public class Rigidbody : Component
     {
-        public bool isKinematic, useGravity = true;
-        public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag;
+        public bool isKinematic;
     }
-    public class Collider : Component { public bool enabled = true, isTrigger; }
+    public class Collider : Component { }
     public class BoxCollider : Collider { }
     public class Collision
     {
@@ -80,7 +71,6 @@ namespace UnityEngine
         public Transform transform { get { return collider.transform; } }
     }
 
-    public class TerrainData : Object { }
     public class Terrain : Behaviour
     {
         public static Terrain activeTerrain { get { return Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Terrain>()).FirstOrDefault(t => t != null); } }
@@ -94,7 +84,7 @@ namespace UnityEngine
 
     namespace SocialPlatforms
     {
-        public interface ILocalUser { bool authenticated { get; } string userName { get; } void Authenticate(Action<bool> callback); }
+        public interface ILocalUser { bool authenticated { get; } void Authenticate(Action<bool> callback); }
     }
 
     /// <summary>Sign-in and achievements stand-in: a local player is signed in unless the device is offline ($UNITY_OFFLINE=1).</summary>
@@ -103,7 +93,6 @@ namespace UnityEngine
         class LocalUser : SocialPlatforms.ILocalUser
         {
             public bool authenticated { get; set; }
-            public string userName { get { return "Player"; } }
             public void Authenticate(Action<bool> callback)
             {
                 authenticated = Application.internetReachability != NetworkReachability.NotReachable;
@@ -111,19 +100,9 @@ namespace UnityEngine
             }
         }
         public static readonly SocialPlatforms.ILocalUser localUser = new LocalUser();
-        public static readonly System.Collections.Generic.Dictionary<string, double> Progress = new System.Collections.Generic.Dictionary<string, double>();
-        public static readonly System.Collections.Generic.Dictionary<string, long> Scores = new System.Collections.Generic.Dictionary<string, long>();
         public static string ShownUI;
-        public static void ReportProgress(string id, double progress, Action<bool> callback)
-        {
-            if (localUser.authenticated) Progress[id] = progress;
-            callback(localUser.authenticated);
-        }
-        public static void ReportScore(long score, string board, Action<bool> callback)
-        {
-            if (localUser.authenticated) Scores[board] = score;
-            callback(localUser.authenticated);
-        }
+        public static void ReportProgress(string id, double progress, Action<bool> callback) { callback(localUser.authenticated); }
+        public static void ReportScore(long score, string board, Action<bool> callback) { callback(localUser.authenticated); }
         public static void ShowAchievementsUI() { ShownUI = "achievements"; Engine.Report("social achievements"); }
         public static void ShowLeaderboardUI() { ShownUI = "leaderboard"; Engine.Report("social leaderboard"); }
     }

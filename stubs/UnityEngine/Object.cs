@@ -32,7 +32,6 @@ namespace UnityEngine
             o.dying = true;
             Engine.pendingDestroy.Add(o);
         }
-        public static void Destroy(Object o, float t) { Destroy(o); }
         public static void DontDestroyOnLoad(Object o)
         {
             GameObject go = o as GameObject ?? (o as Component)?.gameObject;
@@ -43,10 +42,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, null, null, parent); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation, null); }
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
-        }
     }
 
     public class GameObject : Object
@@ -92,7 +87,6 @@ namespace UnityEngine
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
         public T[] GetComponentsInChildren<T>()
         {
@@ -114,7 +108,6 @@ namespace UnityEngine
         {
             return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
@@ -131,9 +124,7 @@ namespace UnityEngine
         public bool CompareTag(string t) { return go.tag == t; }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type t) { return go.GetComponent(t); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
-        public void SendMessage(string method, object value = null) { go.SendMessage(method, value); }
     }
 
     public class Behaviour : Component
@@ -149,7 +140,6 @@ namespace UnityEngine
                 if (value && this is MonoBehaviour m && go.activeInHierarchy) Engine.Enabled(m);
             }
         }
-        public bool isActiveAndEnabled { get { return _enabled && go.activeInHierarchy; } }
     }
 
     public class Coroutine
@@ -169,9 +159,6 @@ namespace UnityEngine
             if (Engine.Step(co)) Engine.coroutines.Add(co);
             return co;
         }
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == (object)this); }
-        public void StopCoroutine(Coroutine co) { Engine.coroutines.Remove(co); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Transform : Component, IEnumerable
@@ -192,9 +179,6 @@ namespace UnityEngine
             if (worldPositionStays) { position = pos; rotation = rot; }
         }
         public Transform root { get { return _parent == null ? this : _parent.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
-        public Transform Find(string n) { return children.FirstOrDefault(c => c.name == n); }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public Vector3 position
@@ -208,15 +192,9 @@ namespace UnityEngine
             set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public void Translate(Vector3 v) { position += rotation * v; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 e) { rotation = rotation * Quaternion.Euler(e); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void LookAt(Transform t) { rotation = Quaternion.LookRotation(t.position - position); }
     }
 }

@@ -10,17 +10,16 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime, unscaledDeltaTime, time, realtimeSinceStartup, timeScale = 1f;
+        public static float deltaTime, time, realtimeSinceStartup, timeScale = 1f;
         public static int frameCount;
         internal static void Advance(float step)
         {
-            unscaledDeltaTime = step;
             deltaTime = step * timeScale;
             time += deltaTime;
             realtimeSinceStartup += step;
             frameCount++;
         }
-        internal static void Reset() { deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { deltaTime = time = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
     }
 
     /// <summary>Typed key store kept in a file: $PLAYERPREFS_PATH, else ~/.racing_playerprefs.json; loaded at first use.</summary>
@@ -83,7 +82,7 @@ namespace UnityEngine
 
     public class AsyncOperation
     {
-        public bool isDone, allowSceneActivation = true;
+        public bool isDone;
         public float progress;
     }
 
@@ -99,7 +98,7 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     /// <summary>Nothing is pressed unless the host presses it for the next frame.</summary>
     public static class Input
@@ -108,7 +107,6 @@ namespace UnityEngine
         public static string[] JoystickNames = new string[0];
         public static void Press(string keyOrButton) { pressed.Add(keyOrButton); }
         public static bool GetKeyUp(KeyCode k) { return pressed.Contains(k.ToString()); }
-        public static bool GetKeyDown(KeyCode k) { return pressed.Contains(k.ToString()); }
         public static bool GetButtonUp(string b) { return pressed.Contains(b); }
         public static bool GetButtonDown(string b) { return pressed.Contains(b); }
         public static string[] GetJoystickNames() { return JoystickNames; }
@@ -118,11 +116,8 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1280, height = 720, sleepTimeout;
-        public static bool fullScreen = true;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public enum ShadowQuality { Disable, HardOnly, All }
     public enum AnisotropicFiltering { Disable, Enable, ForceEnable }
@@ -132,16 +127,14 @@ namespace UnityEngine
         public static ShadowQuality shadows = ShadowQuality.All;
         public static AnisotropicFiltering anisotropicFiltering;
         public static int vSyncCount;
-        static int level;
+        public static int level;
         public static void SetQualityLevel(int index) { level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
-        public static int GetQualityLevel() { return level; }
     }
 
     public static class Debug
     {
         public static void Log(object message) { Engine.Report("log " + message); }
-        public static void LogError(object message) { Engine.Report("error " + message); }
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
     }
 
@@ -149,8 +142,6 @@ namespace UnityEngine
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 }
 
 namespace UnityEngine.SceneManagement

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour { public Color color = Color.white; }
-    public class Text : Graphic { public string text = ""; public int fontSize = 14; }
+    public class Text : Graphic { public string text = ""; }
     public class Image : Graphic
     {
         float _fill = 1f;
@@ -12,18 +12,14 @@ namespace UnityEngine.UI
         /// <summary>Kept within 0..1, as Unity does.</summary>
         public float fillAmount { get { return _fill; } set { _fill = Mathf.Clamp01(value); } }
     }
-    public struct ColorBlock
-    {
-        public Color normalColor, highlightedColor, pressedColor, disabledColor;
-        public float colorMultiplier;
-    }
+    public struct ColorBlock { public Color normalColor; }
     public class Selectable : Behaviour
     {
         public bool interactable = true;
-        public ColorBlock colors = new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.white, disabledColor = Color.gray, colorMultiplier = 1 };
+        public ColorBlock colors = new ColorBlock { normalColor = Color.white };
     }
     public class Button : Selectable { public UnityEngine.Events.UnityEvent onClick = new UnityEngine.Events.UnityEvent(); }
-    public class Slider : Selectable { public float value, minValue, maxValue = 1f; }
+    public class Slider : Selectable { public float value; }
     public class GraphicRaycaster : Behaviour { }
 }
 
@@ -33,7 +29,6 @@ namespace UnityEngine.Events
     {
         readonly System.Collections.Generic.List<System.Action> listeners = new System.Collections.Generic.List<System.Action>();
         public void AddListener(System.Action a) { listeners.Add(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (var a in listeners.ToArray()) a(); }
     }
 }
