@@ -64,8 +64,7 @@ namespace Example
                             ?? throw new ArgumentException("no handler " + a[2]);
                         var ps = m.GetParameters();
                         var args = ps.Select((p, i) => Parse(p.ParameterType, a.Length > 3 + i ? a[3 + i] : "")).ToArray();
-                        var r = m.Invoke(script, args);
-                        if (r is System.Collections.IEnumerator e) ((MonoBehaviour)script).StartCoroutine(e);
+                        m.Invoke(script, args);
                         Engine.EndOfFrame();
                         break;
                     }

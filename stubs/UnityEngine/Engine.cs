@@ -59,7 +59,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs an action that creates objects, then wakes them as a loaded scene's objects wake.</summary>
-        public static void Build(Action build)
+        static void Build(Action build)
         {
             building++;
             try { build(); }
@@ -223,11 +223,11 @@ namespace UnityEngine
             return false;
         }
 
-        internal static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
+        internal static Object Clone(Object original, Vector3? pos, Quaternion? rot)
         {
             if (original is Component comp)
             {
-                var g = (GameObject)Clone(comp.gameObject, pos, rot, parent);
+                var g = (GameObject)Clone(comp.gameObject, pos, rot);
                 int i = comp.gameObject.components.IndexOf(comp);
                 return g.components[i];
             }
@@ -254,7 +254,6 @@ namespace UnityEngine
                 }
                 foreach (var pair in map.ToList())
                     if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map);
-                if (parent != null) root.transform.SetParent(parent, false);
                 root.transform.position = pos ?? src.transform.position;
                 root.transform.rotation = rot ?? src.transform.rotation;
                 foreach (var v in map.Values) if (v is Component c && !(c is Transform)) queued.Add(c);
