@@ -113,6 +113,10 @@ public GameObject POLICE_;
     {
         Time.timeScale = 1;
         RESTART_UI.SetActive(false);
+
+        FX_MANAGMENT.POLICE_ALERT = false;
+        FX_MANAGMENT.POLICE_NEAR = false;
+
 if(MENU_MANAGER.MULTIPLAYER_MODE) {
         GooglePlayGames.PlayGamesPlatform.Instance.RealTime.LeaveRoom();
 }

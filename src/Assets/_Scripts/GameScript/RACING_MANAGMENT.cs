@@ -556,6 +556,7 @@ public class RACING_MANAGMENT : MonoBehaviour
             KUDA_HELPER = 0;
 
             FINISH.FINISH_ = false;
+            TM_ = false;
 
             ROT = true;
 
@@ -1575,6 +1576,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
             PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + RACE_PREFAB.DET_);
             PLAYER_MONEY_ADD = (RACE_PREFAB.MONEY_);
+            if(!AFTER_BONUS) PLAYER_MONEY_ADD += STAVKA_ACCEPT_INT;
             PLAYER_XP_ADD = (RACE_PREFAB.XP_);
             PlayerPrefs.Save();
             get_mng = true;

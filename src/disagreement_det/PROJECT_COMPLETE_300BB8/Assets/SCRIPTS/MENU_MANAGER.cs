@@ -1795,6 +1795,7 @@ public class MENU_MANAGER : MonoBehaviour
     int int32 = Convert.ToInt32(PlayerPrefs.GetInt("MONEY"));
     int num = PlayerPrefs.GetInt("LEVEL") != 0 ? int32 - PlayerPrefs.GetInt("LEVEL") * 500 : int32 - 500;
     PlayerPrefs.SetInt("MONEY", num);
+    this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
     this.PLAYER_MONEY.text = string.Empty + (object) PlayerPrefs.GetInt("MONEY") + " $";
     this.NEED_BENZ_UI.SetActive(false);
     this.ADD_BENZ = true;
