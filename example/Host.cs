@@ -13,12 +13,13 @@ namespace Example
     {
         public const string Help = @"commands:
   run N                      run N frames (1/60 s each)
-  press SCRIPT METHOD [ARG]  call a public handler of a script in the scene, as a button's onClick does
-  click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners)
-  click NAME                 click the Button of the object NAME (a race of the menu's list: RACE_0 .. RACE_4)
+  press SCRIPT METHOD [ARG]  call a public handler of a script in the scene, as a button's onClick does, whatever its state
+  click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners; refused while disabled)
+  click NAME                 click the Button of the object NAME (a race of the menu's list: RACE_0 .. RACE_9)
   touch NAME [CAR]           the player's car (or the car CAR, such as AI_1) enters the trigger NAME (OnTriggerEnter)
   hit NAME [CAR]             the player's car (or the car CAR) collides with the object NAME (OnCollisionEnter)
   leave NAME                 the player's car leaves the object NAME (OnTriggerExit)
+  place NAME X Y Z           put the object NAME where the physics would (a car driven away)
   set TYPE.FIELD VALUE       set a static field, a script's field or slider (the car's physics, input, Input.JoystickNames)
   key NAME                   press a key or button (Escape, BACK, CHANGE_LIGHT) for the next frame
   joy NAME X Y               move an on-screen joystick
@@ -44,7 +45,7 @@ namespace Example
             var output = new List<string>();
             var report = Engine.Report;
             Engine.Report = s => output.Add(s);
-            try { Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries), output); }
+            try { Engine.StartPending(); Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries), output); }
             catch (Exception e) { output.Add("error: " + (e.InnerException ?? e).Message); }
             finally { Engine.Report = report; }
             return string.Join("\n", output);
@@ -69,9 +70,13 @@ namespace Example
                         break;
                     }
                 case "click":
-                    (a.Length > 2 ? (Button)Field(Script(a[1]), a[2]) : Named(a[1]).GetComponent<Button>()).onClick.Invoke();
-                    Engine.EndOfFrame();
-                    break;
+                    {
+                        var button = a.Length > 2 ? (Button)Field(Script(a[1]), a[2]) : Named(a[1]).GetComponent<Button>();
+                        if (!button.interactable || !button.enabled || !button.gameObject.activeInHierarchy) { output.Add("refused: " + button.name + " is disabled"); break; }
+                        button.onClick.Invoke();
+                        Engine.EndOfFrame();
+                        break;
+                    }
                 case "touch":
                     {
                         var target = Named(a[1]);
@@ -86,6 +91,7 @@ namespace Example
                         break;
                     }
                 case "leave": Named(a[1]).SendMessage("OnTriggerExit", PlayerCollider()); break;
+                case "place": Named(a[1]).transform.position = new Vector3((float)Parse(typeof(float), a[2]), (float)Parse(typeof(float), a[3]), (float)Parse(typeof(float), a[4])); break;
                 case "set": Set(a[1], string.Join(" ", a.Skip(2))); break;
                 case "key": Input.Press(a[1]); break;
                 case "joy":
@@ -99,8 +105,8 @@ namespace Example
                     break;
                 case "show": output.Add(a[1] + "." + a[2] + " = " + Describe(Field(Script(a[1]), a[2]))); break;
                 case "texts":
-                    foreach (var t in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren<Text>()).Distinct())
-                        if (t.text.Length > 0) output.Add(t.name + ": " + t.text);
+                    foreach (var t in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Text>()))
+                        if (t.enabled && t.text.Length > 0) output.Add(t.name + ": " + t.text);
                     break;
                 case "prefs":
                     foreach (var k in PlayerPrefs.Keys.Where(k => a.Length < 2 || k == a[1])) output.Add(k + " = " + PlayerPrefs.Show(k));

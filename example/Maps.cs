@@ -16,9 +16,6 @@ namespace Example
             return Engine.Prefab(g);
         }
 
-        // The menu's season 1 list: race 2 is the checkpoint race, race 3 the speed race.
-        const int CheckpointRace = 2, SpeedRace = 3;
-
         static GameObject[] Cars() { return Enumerable.Range(0, 19).Select(i => Car("CAR_" + i)).ToArray(); }
 
         static GameObject Trigger<T>(string name, Transform parent, System.Action<T> setup = null) where T : Component
@@ -62,20 +59,25 @@ namespace Example
                 m.GIFT_PREFAB = Engine.Prefab(Trigger<GRAY_PICKUP>("GIFT", null, p => p.IS_GIFT = true));
             });
             var events = gm.gameObject.AddComponent<EVENTS_MANAGMENT>();
-            Fill(events, gm.transform);
+            // The music is the race's radio: off until the lights go out.
+            var radio = Add<music>("music", m => m.gameObject.AddComponent<RADIO_MANAGER>()).gameObject;
+            radio.SetActive(false);
             var racing = Add<RACING_MANAGMENT>("RACING_MANAGMENT", r =>
             {
+                r.RADIO_ = radio;
                 r.CAM = cam;
                 r.PLAYER_CAR_PREFAB = Cars();
                 r.RACE_ID_SEASON1 = Enumerable.Range(0, 10).Select(RaceObject).ToArray();
             });
+            // The free-ride start screen is one, shared by both managers.
+            events.START_FREERIDE_UI = racing.START_FREERIDE_UI;
+            Fill(events, gm.transform);
             Add<FX_MANAGMENT>("FX_MANAGMENT", f => f.CAMERA = cam);
             Add<NIGHTM>("NIGHTM");
-            Add<music>("music", m => m.gameObject.AddComponent<RADIO_MANAGER>());
             Add<MULTIPLAYER>("MULTIPLAYER");
             Trigger<FUEL_PICKUP>("FUEL_STATION", null);
             Trigger<SPEED_CAM>("SPEED_CAM_FREE", null, c => { c.ID = 0; c.SPEED_MIN = 60; c.SPEED_MED = 100; c.SPEED_HIGH = 150; });
-            Blank("PLAYER_NAME").AddComponent<NAME_POS>();
+            Blank("PLAYER_NAME").AddComponent<NAME_POS>().transform.position = new Vector3(10, 22, 30);
             Blank("ROAD_LINE").AddComponent<line>();
             Blank("MINIMAP_POS").AddComponent<POS_MINIMAP>();
         }
@@ -117,14 +119,17 @@ namespace Example
                 Trigger<CHECKPOINT>("CHECKPOINT_" + i, t);
                 Trigger<RACE_CHECKPOINT>("RACE_CHECKPOINT_" + i, t);
             }
-            if (id == CheckpointRace)
+            var type = Season1[id].type;
+            if (type == RACE_PREFAB.RACE_TYPE__.CLASSIC)
+                for (int i = 1; i <= 3; i++) Trigger<TIME_PICKUP>("TIME_PICKUP_" + i, t);
+            if (type == RACE_PREFAB.RACE_TYPE__.CHECKPOINT)
             {
                 var points = Enumerable.Range(1, 3).Select(i => Trigger<CHECKPOINT_>("POINT_" + i, t, c => c.ADD_SEC = 10)).ToArray();
                 for (int i = 0; i < 3; i++) points[i].transform.position = new Vector3(300 + 100 * i, 20, 300);
                 t.gameObject.AddComponent<STRELKA_MANAGMENT>().POINTS = points;
                 Trigger<LOOK_STRELKA>("STRELKA", t);
             }
-            if (id == SpeedRace)
+            if (type == RACE_PREFAB.RACE_TYPE__.SPEED)
                 for (int i = 1; i <= 3; i++) Trigger<SPEED_CAM>("SPEED_CAM_" + i, t, c => c.ID = i);
             data.gameObject.SetActive(false);
             return data.gameObject;

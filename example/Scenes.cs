@@ -45,14 +45,15 @@ namespace Example
             return c;
         }
 
-        public static void Fill(object target, Transform parent = null)
+        /// <summary>Fills the reference fields; those of a serializable class inside a script are named after its field (ROCK_MUSIC_clips_0).</summary>
+        public static void Fill(object target, Transform parent = null, string prefix = "")
         {
             for (var t = target.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetValue(target) is object v && !(v is Array a && a.Length == 0)) continue;
-                    var value = Placeholder(f.FieldType, f.Name, parent);
+                    var value = Placeholder(f.FieldType, prefix + f.Name, parent);
                     if (value != null) f.SetValue(target, value);
                 }
         }
@@ -82,7 +83,7 @@ namespace Example
             if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t != typeof(string))
             {
                 var o = Activator.CreateInstance(t);
-                Fill(o);
+                Fill(o, null, name + "_");
                 return o;
             }
             return null;
@@ -113,6 +114,12 @@ namespace Example
                 m.ONLINE_BUTTON.gameObject.AddComponent<INTERNTER_CHECK>().IS_BUTTON = true;
             });
             menu.FREERACE_BUTTON.onClick.AddListener(menu.LOAD_GARAGE);
+            menu.RACE_BUTTON.onClick.AddListener(menu.START_RACE);
+            menu._SYB.onClick.AddListener(menu.SEL_LOC3);
+            menu._EGYP.onClick.AddListener(menu.SEL_LOC2);
+            menu.MAIN_TUT_BTN.GetComponent<Button>().interactable = false;
+            menu.CLOS_SYB.SetActive(true);
+            menu._SYB.interactable = false;
             Add<OPTIONS_MANAGER>("OPTIONS_MANAGER");
             foreach (var (rus, eng) in new[] { ("Карьера", "Career"), ("Гараж", "Garage"), ("Настройки", "Options") })
             {
@@ -120,22 +127,33 @@ namespace Example
                 var lang = label.AddComponent<LANG_CHANGE>();
                 lang.RUS = rus; lang.ENG = eng;
             }
-            // The season 1 race list: one race of each type over the three locations; the last needs a car a new player lacks.
-            var races = menu.SEASONS_OBJ[0];
-            Race(races, 0, RACE_PREFAB.RACE_TYPE__.RACING, RACE_PREFAB.LOCATION__.SUMMER, RACE_PREFAB.GAME_WEATHER.ДЕНЬ_ЯСНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 500, 100, 5, 0, 0, 0);
-            Race(races, 1, RACE_PREFAB.RACE_TYPE__.CLASSIC, RACE_PREFAB.LOCATION__.SNOW, RACE_PREFAB.GAME_WEATHER.СНЕЖНЫЙ_DAY, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 600, 120, 6, 1, 5, 0);
-            Race(races, 2, RACE_PREFAB.RACE_TYPE__.CHECKPOINT, RACE_PREFAB.LOCATION__.DESERT, RACE_PREFAB.GAME_WEATHER.ВЕЧЕР_ОБЛАЧНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 700, 140, 7, 0, 0, 0);
-            Race(races, 3, RACE_PREFAB.RACE_TYPE__.SPEED, RACE_PREFAB.LOCATION__.SUMMER, RACE_PREFAB.GAME_WEATHER.НОЧЬ_ЯСНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 800, 160, 8, 0, 0, 150);
-            Race(races, 4, RACE_PREFAB.RACE_TYPE__.RACING, RACE_PREFAB.LOCATION__.SNOW, RACE_PREFAB.GAME_WEATHER.УТРО_ОБЛАЧНО, RACE_PREFAB.NEED_CAR__.PETITEXS, 900, 180, 9, 0, 0, 0);
+            for (int id = 0; id < Season1.Length; id++) Race(menu.SEASONS_OBJ[0], id);
         }
 
-        static void Race(GameObject list, int id, RACE_PREFAB.RACE_TYPE__ type, RACE_PREFAB.LOCATION__ loc, RACE_PREFAB.GAME_WEATHER weather,
-            RACE_PREFAB.NEED_CAR__ car, int money, float xp, int det, int min, int sec, int speed)
+        // Season 1: ten races of every type over the three locations; XP is a fraction of a level; races 4 and 9 need a car a
+        // new player lacks; classic and speed races end at their time limit.
+        static readonly (RACE_PREFAB.RACE_TYPE__ type, RACE_PREFAB.LOCATION__ loc, RACE_PREFAB.GAME_WEATHER weather, RACE_PREFAB.NEED_CAR__ car,
+            int money, float xp, int det, int min, int sec, int speed)[] Season1 =
         {
+            (RACE_PREFAB.RACE_TYPE__.RACING, RACE_PREFAB.LOCATION__.SUMMER, RACE_PREFAB.GAME_WEATHER.ДЕНЬ_ЯСНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 500, 0.1f, 5, 0, 0, 0),
+            (RACE_PREFAB.RACE_TYPE__.CLASSIC, RACE_PREFAB.LOCATION__.SNOW, RACE_PREFAB.GAME_WEATHER.СНЕЖНЫЙ_DAY, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 600, 0.15f, 6, 1, 5, 0),
+            (RACE_PREFAB.RACE_TYPE__.CHECKPOINT, RACE_PREFAB.LOCATION__.DESERT, RACE_PREFAB.GAME_WEATHER.ВЕЧЕР_ОБЛАЧНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 700, 0.2f, 7, 0, 0, 0),
+            (RACE_PREFAB.RACE_TYPE__.SPEED, RACE_PREFAB.LOCATION__.SUMMER, RACE_PREFAB.GAME_WEATHER.НОЧЬ_ЯСНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 800, 0.25f, 8, 2, 0, 150),
+            (RACE_PREFAB.RACE_TYPE__.RACING, RACE_PREFAB.LOCATION__.SNOW, RACE_PREFAB.GAME_WEATHER.УТРО_ОБЛАЧНО, RACE_PREFAB.NEED_CAR__.PETITEXS, 900, 0.3f, 9, 0, 0, 0),
+            (RACE_PREFAB.RACE_TYPE__.CLASSIC, RACE_PREFAB.LOCATION__.DESERT, RACE_PREFAB.GAME_WEATHER.ДЕНЬ_ОБЛАЧНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 1000, 0.3f, 10, 1, 30, 0),
+            (RACE_PREFAB.RACE_TYPE__.CHECKPOINT, RACE_PREFAB.LOCATION__.SUMMER, RACE_PREFAB.GAME_WEATHER.ДОЖДЛИВЫЙ_DAY, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 1100, 0.35f, 11, 0, 0, 0),
+            (RACE_PREFAB.RACE_TYPE__.SPEED, RACE_PREFAB.LOCATION__.SNOW, RACE_PREFAB.GAME_WEATHER.ВЕЧЕР_ЯСНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 1200, 0.4f, 12, 2, 30, 200),
+            (RACE_PREFAB.RACE_TYPE__.RACING, RACE_PREFAB.LOCATION__.DESERT, RACE_PREFAB.GAME_WEATHER.УТРО_ЯСНО, RACE_PREFAB.NEED_CAR__.ADPMINIZ, 1300, 0.45f, 13, 0, 0, 0),
+            (RACE_PREFAB.RACE_TYPE__.CLASSIC, RACE_PREFAB.LOCATION__.SUMMER, RACE_PREFAB.GAME_WEATHER.НОЧЬ_ОБЛАЧНО, RACE_PREFAB.NEED_CAR__.PETITEXS, 1500, 0.5f, 15, 1, 20, 0),
+        };
+
+        static void Race(GameObject list, int id)
+        {
+            var race = Season1[id];
             var r = Add<RACE_PREFAB>("RACE_" + id, p =>
             {
-                p.ID = id; p.RACE_TYPE_ = type; p.LOCATION_ = loc; p.GAME_WEATHER_ = weather; p.NEED_CAR_ = car;
-                p.MONEY = money; p.XP = xp; p.DET = det; p.TARGET_MIN = min; p.TARGET_SEC = sec; p.TARGET_SPEED = speed;
+                p.ID = id; p.RACE_TYPE_ = race.type; p.LOCATION_ = race.loc; p.GAME_WEATHER_ = race.weather; p.NEED_CAR_ = race.car;
+                p.MONEY = race.money; p.XP = race.xp; p.DET = race.det; p.TARGET_MIN = race.min; p.TARGET_SEC = race.sec; p.TARGET_SPEED = race.speed;
                 p.DRIFT_TIME_STAR = 1000; p.AIR_TIME_STAR = 5; p.SPEED_TIME_STAR = 200;
             });
             foreach (var part in UiParts) if (r.GetComponent(part) == null) r.gameObject.AddComponent(part);

@@ -9,22 +9,29 @@ namespace Game.Tests
         EVENTS_MANAGMENT E { get { return S<EVENTS_MANAGMENT>(); } }
         RACING_MANAGMENT R { get { return S<RACING_MANAGMENT>(); } }
 
-        /// <summary>Free-ride setup in the menu, the car chosen in the garage, the loading screen, the map; then the ride starts.</summary>
-        void Ride(string location = "SEL_LOC1", bool online = false, params (string, object)[] prefs)
+        /// <summary>From the menu: free-ride setup in Italy (MODE: OPEN_FREERIDE or ONLINE, and the choices given), the car
+        /// chosen in the garage, the loading screen and the map, with its start screen up.</summary>
+        void FreeRide(string mode = "OPEN_FREERIDE", params string[] choices)
+        {
+            Do(new[] { "run 1", "press MENU_MANAGER " + mode, "press MENU_MANAGER SEL_LOC1", "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_DAY" }
+               .Concat(choices).Concat(new[] { "run 1", "click MENU_MANAGER FREERACE_BUTTON", "run 2", "press GARAGE_MANAGMENT SEL_CAR", "run 2", "run 200", "run 2" }).ToArray());
+            Assert.Equal(3, Application.loadedLevel);
+        }
+
+        void Drive() { Do("press RACING_MANAGMENT START_RACE", "run 100"); }
+
+        /// <summary>A returning player at level 0 with the first car rides free in Italy.</summary>
+        void Ride(params (string, object)[] prefs)
         {
             Returning(new[] { ("CAR_0", (object)1), ("LEVEL", 0) }.Concat(prefs).ToArray());
-            Do("run 2", "press MENU_MANAGER " + (online ? "ONLINE" : "OPEN_FREERIDE"), "press MENU_MANAGER " + location,
-               "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_DAY", "run 1", "click MENU_MANAGER FREERACE_BUTTON", "run 2",
-               "press GARAGE_MANAGMENT SEL_CAR", "run 2", "run 200", "run 2");
-            Assert.True(Application.loadedLevel >= 3);
-            if (!online) Do("press RACING_MANAGMENT START_RACE", "run 100");
+            FreeRide();
+            Drive();
         }
 
         [Fact]
         public void FreeRideStartsWithTheChosenCarPickupsPartsAndPolice()
         {
-            Ride("SEL_LOC3");
-            Assert.Equal(4, Application.loadedLevel);
+            Ride();
             var car = GameObject.FindGameObjectWithTag("Player");
             Assert.Equal("CAR_0(Clone)", car.name);
             Assert.Equal(RACE_DATA.CAR_POSITION, car.transform.position);
@@ -37,22 +44,21 @@ namespace Game.Tests
             Assert.Equal(1f, E.FUEL_IMG.fillAmount);
             Assert.True(On(E.PANEL_UI));
             Assert.Equal("0 lv", E.PANEL_LV.text);
-        }
-
-        [Fact]
-        public void WithoutPoliceNoPatrolIsOut()
-        {
+            // Without police no patrol is out.
+            Restart();
             Returning(("CAR_0", 1));
-            Do("run 2", "press MENU_MANAGER OPEN_FREERIDE", "press MENU_MANAGER POLICE_BUT", "press MENU_MANAGER SEL_LOC2", "press MENU_MANAGER SEL_CLEAR",
-               "press MENU_MANAGER SEL_EVENING", "run 1", "click MENU_MANAGER FREERACE_BUTTON", "run 2", "press GARAGE_MANAGMENT SEL_CAR", "run 204");
-            Assert.Equal(5, Application.loadedLevel);
+            FreeRide("OPEN_FREERIDE", "press MENU_MANAGER POLICE_BUT");
             Assert.True(GameObject.FindGameObjectWithTag("POLICE_PREFAB") == null);
         }
 
         [Fact]
         public void ChallengeStartsAfterTheEventTimerAndPays()
         {
-            Ride("SEL_LOC1", false, ("MONEY", 0));
+            Returning(("CAR_0", 1), ("LEVEL", 0), ("MONEY", 0));
+            FreeRide();
+            Do("run 130", "set EVENTS_MANAGMENT.EVENT_TIMER 4.99", "run 1");
+            Assert.False(EVENTS_MANAGMENT.IN_EVENT);
+            Drive();
             Do("set EVENTS_MANAGMENT.EVENT_TIMER 4.99", "run 1");
             Assert.True(EVENTS_MANAGMENT.IN_EVENT);
             Do("set RCC_CarControllerV3.SPEED_ 80");
@@ -66,15 +72,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PoliceChaseIsAChallengeToo()
+        public void PoliceChaseIsAChallengeAndEndsWithTheRide()
         {
             Ride();
-            Do("set FX_MANAGMENT.POLICE_ALERT true", "set EVENTS_MANAGMENT.POLICE_EVENT true", "run 1");
+            // Half the collisions start a chase; a wreck paid by ads brings a new patrol.
+            for (int i = 0; i < 40 && !On(E.EVENT_CHASE_OBJ); i++)
+            {
+                Do("hit POLICE(Clone)", "run 1");
+                if (!On(E.EVENT_CHASE_OBJ)) Do("set GAME_MANAGMENT.CAR 0", "run 2", "press EVENTS_MANAGMENT POLICE_FOR_ADS", "run 2");
+            }
             Assert.True(On(E.EVENT_CHASE_OBJ));
             Assert.True(EVENTS_MANAGMENT.IN_EVENT);
-            Do("set FX_MANAGMENT.POLICE_ALERT false", "run 1");
+            Assert.Contains("scene 0 loaded", Do("press GAME_MANAGMENT ACCEPT_QUIT", "run 1"));
+            FreeRide();
+            Drive();
+            Do("set EVENTS_MANAGMENT.EVENT_TIMER 4.99", "run 1");
+            Assert.True(EVENTS_MANAGMENT.IN_EVENT);
             Assert.False(On(E.EVENT_CHASE_OBJ));
-            Assert.False(EVENTS_MANAGMENT.IN_EVENT);
         }
 
         [Fact]
@@ -93,7 +107,7 @@ namespace Game.Tests
         [Fact]
         public void FuelIsUsedAndEmptyTankOrWreckStopsTheCar()
         {
-            Ride("SEL_LOC1", false, ("MONEY", 3000));
+            Ride(("MONEY", 3000));
             Do("set RCC_CarControllerV3.gasInput 1", "run 100");
             Assert.True(GAME_MANAGMENT.FUEL < 1f);
             Do("set GAME_MANAGMENT.FUEL 0", "run 1");
@@ -117,7 +131,7 @@ namespace Game.Tests
             Do("set GAME_MANAGMENT.CAR 0", "run 1", "press EVENTS_MANAGMENT DAMAGE_FOR_ADS", "run 1");
             Assert.Equal(1500, I("MONEY"));
             Assert.False(On(E.DAMAGE_UI));
-            Do("set FX_MANAGMENT.POLICE_ALERT true", "set GAME_MANAGMENT.CAR 0", "run 2");
+            Do("hit POLICE(Clone)", "set GAME_MANAGMENT.CAR 0", "run 2");
             Assert.True(On(E.POLICE_UI));
             Assert.Equal("PAYMENT - 1500$", E.POLICE_TEXT.text);
             Assert.True(GameObject.FindGameObjectWithTag("POLICE_PREFAB") == null);
@@ -131,7 +145,7 @@ namespace Game.Tests
         [Fact]
         public void PickupsGiveFuelMoneyAndParts()
         {
-            Ride("SEL_LOC1", false, ("MONEY", 0), ("GRAY_DET", 0));
+            Ride(("MONEY", 0), ("GRAY_DET", 0));
             Do("set GAME_MANAGMENT.FUEL 0.5", "touch FUEL_STATION", "run 100");
             Assert.True(GAME_MANAGMENT.FUEL >= 1f);
             Do("leave FUEL_STATION");
@@ -147,7 +161,7 @@ namespace Game.Tests
         [Fact]
         public void SinkingInWaterCallsTheTowTruck()
         {
-            Ride("SEL_LOC1", false, ("MONEY", 1000));
+            Ride(("MONEY", 1000));
             Do("set FX_MANAGMENT.IN_WATER2 true", "run 120");
             Assert.True(On(E.WATER_FILL_OBJ));
             Assert.True(E.grayscale_Fx.enabled);
@@ -165,25 +179,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PoliceChaseOnCollisionOrSpeedingAndNewPatrols()
+        public void PoliceChaseOnSpeedingOrCollisionUntilThePatrolIsLeftBehind()
         {
             Ride();
             var police = GameObject.FindGameObjectWithTag("POLICE_PREFAB").GetComponent<POLICE_AI>();
-            Do("hit POLICE(Clone)", "run 60");
+            Do("set RCC_CarControllerV3.SPEED_ 50", "touch POLICE(Clone)");
+            Assert.False(FX_MANAGMENT.POLICE_ALERT);
+            Do("set RCC_CarControllerV3.SPEED_ 150", "touch POLICE(Clone)", "run 60");
             Assert.True(FX_MANAGMENT.POLICE_ALERT);
             Assert.True(On(police.POINT_LIGHT));
             Assert.True(FX_MANAGMENT.POLICE_NEAR);
             Assert.True(On(S<FX_MANAGMENT>().POLICE_FX));
-            Restart();
-            Ride();
-            Do("set RCC_CarControllerV3.SPEED_ 50", "touch POLICE(Clone)");
+            Do("place POLICE(Clone) 500 20 500", "run 60");
             Assert.False(FX_MANAGMENT.POLICE_ALERT);
+            Assert.True(GameObject.FindGameObjectWithTag("POLICE_PREFAB") == null);
             Restart();
             Ride();
-            Do("set RCC_CarControllerV3.SPEED_ 150", "touch POLICE(Clone)");
+            Do("hit POLICE(Clone)", "run 1");
             Assert.True(FX_MANAGMENT.POLICE_ALERT);
-            Do("set EVENTS_MANAGMENT.GENERATE_POLICE true", "run 1");
-            Assert.Equal(2, GameObject.FindGameObjectsWithTag("POLICE_PREFAB").Length);
         }
 
         static GameObject PlayerCar() { return GameObject.FindGameObjectWithTag("Player"); }
@@ -221,7 +234,7 @@ namespace Game.Tests
         [Fact]
         public void SpeedCameraRecordsTheSpeedsReached()
         {
-            Ride("SEL_LOC1", false, ("XP_LEVEL", 0f));
+            Ride(("XP_LEVEL", 0f));
             Do("set RCC_CarControllerV3.SPEED_ 120", "touch SPEED_CAM_FREE", "run 1");
             Assert.Equal(1, I("RADAR_SPEED0SMALL"));
             Assert.Equal(1, I("RADAR_SPEED0MED"));
@@ -235,7 +248,8 @@ namespace Game.Tests
         [Fact]
         public void OnlineFreeRideSearchesARoomWithTheChosenCarAndLeavesIt()
         {
-            Ride("SEL_LOC1", true);
+            Returning(("CAR_0", 1), ("LEVEL", 0));
+            FreeRide("ONLINE");
             Assert.True(On(R.START_MULTIPLAYER_UI));
             Assert.True(GameObject.FindGameObjectWithTag("Player") == null);
             Do("press RACING_MANAGMENT PLUS_MAX_PLAYERS");
@@ -246,8 +260,10 @@ namespace Game.Tests
             Assert.Equal("1", R.MAXIMUM_PLAYERS.text);
             Do("press RACING_MANAGMENT FREE_MODE", "press RACING_MANAGMENT SEL_MULT_MODE");
             Assert.True(R.START_SEARCH.interactable);
-            Do("click RACING_MANAGMENT START_SEARCH", "run 1");
-            Assert.True(GooglePlayGames.PlayGamesPlatform.Instance.RealTime.InRoom);
+            Do("online off", "click RACING_MANAGMENT START_SEARCH", "run 1");
+            Assert.True(MULTIPLAYER.CAR == null);
+            Assert.True(R.START_SEARCH.interactable);
+            Do("online on", "click RACING_MANAGMENT START_SEARCH", "run 1");
             Assert.Equal("CAR_0(Clone)", MULTIPLAYER.CAR.name);
             Do("press RACING_MANAGMENT START_RACE", "run 100");
             Assert.True(RACING_MANAGMENT.CAR_START);
@@ -257,27 +273,26 @@ namespace Game.Tests
             Do("set GAME_MANAGMENT.FUEL 0", "run 1");
             Assert.True(MULTIPLAYER.IN_BENZIN_PLAYER);
             Assert.Contains("scene 0 loaded", Do("press GAME_MANAGMENT ACCEPT_QUIT", "run 1"));
-            Assert.False(GooglePlayGames.PlayGamesPlatform.Instance.RealTime.InRoom);
+            Assert.True(MULTIPLAYER.CAR == null);
         }
 
         [Fact]
         public void SmallWorldScripts()
         {
-            Ride("SEL_LOC1", false, ("FAV_GENRE", 1), ("MP3_VOLUME", 0.7f));
+            Race(0, ("FAV_GENRE", 1), ("MP3_VOLUME", 0.7f));
+            Go();
             var name = S<NAME_POS>().transform;
-            Assert.True(Vector3.Dot(name.forward, (name.position - Camera.main.transform.position).normalized) > 0.99f || name.position == Camera.main.transform.position);
+            Assert.True(Vector3.Dot(name.forward, (name.position - Camera.main.transform.position).normalized) > 0.99f);
             Assert.True(S<line>().GetComponent<MeshRenderer>().material.mainTextureOffset.x > 0);
+            // The radio plays the favourite genre from the lights on; a race keeps it whatever station the lights chose.
             var music = S<music>();
-            Assert.StartsWith("clips_", music.SONG_NAME.text);
-            Assert.Same(music.ROCK_MUSIC.clips.First().GetType(), music.audio1.clip.GetType());
+            Assert.StartsWith("ROCK_MUSIC_clips_", music.SONG_NAME.text);
             Assert.Contains(music.audio1.clip, music.ROCK_MUSIC.clips);
-            Do("run 20");
+            Do("run 40");
             Assert.Equal(0.7f, music.audio1.volume, 3);
-            Do("set RADIO_MANAGER.RADIO_STATION 2", "set RADIO_MANAGER.RADIO_STATION_SELECT true", "run 20");
-            Assert.Contains(music.audio1.clip, music.ELECTRO_MUSIC.clips);
-            Assert.False(RADIO_MANAGER.RADIO_STATION_SELECT);
+            Assert.Contains(music.audio1.clip, music.ROCK_MUSIC.clips);
             Do("press music nextClip");
-            Assert.Contains(music.audio1.clip, music.ELECTRO_MUSIC.clips);
+            Assert.Contains(music.audio1.clip, music.ROCK_MUSIC.clips);
         }
     }
 }

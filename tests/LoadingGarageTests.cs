@@ -18,7 +18,7 @@ namespace Game.Tests
         public void LoadingScreenShowsTheChosenRaceThenLoadsItsMap()
         {
             Returning(("CAR_0", 1), ("BENZIN", 1f), ("SEASON_0RACE_1STAR1", 1));
-            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_1", "press MENU_MANAGER START_RACE", "run 1", "run 1");
+            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_1", "click MENU_MANAGER RACE_BUTTON", "run 1", "run 1");
             var l = S<LOADING_MANAGMENT>();
             Assert.Equal("Classic", l.RACE_TYPE.text);
             Assert.Equal("1200 $", l.CLASSIC_PRIZ.text);
@@ -36,8 +36,8 @@ namespace Game.Tests
         [Fact]
         public void LoadingScreenInFreeRideShowsItsPanel()
         {
-            Returning(("CAR_0", 1));
-            Do("run 1", "press MENU_MANAGER OPEN_FREERIDE", "press MENU_MANAGER SEL_LOC2", "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_DAY",
+            Returning(("CAR_0", 1), ("LEVEL", 30));
+            Do("run 1", "press MENU_MANAGER OPEN_FREERIDE", "click MENU_MANAGER _EGYP", "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_DAY",
                "click MENU_MANAGER FREERACE_BUTTON", "run 2", "press GARAGE_MANAGMENT SEL_CAR", "run 2");
             var l = S<LOADING_MANAGMENT>();
             Assert.True(On(l.UI2));
@@ -126,21 +126,15 @@ namespace Game.Tests
             Do("press GARAGE_MANAGMENT IMPROVE_UPRGD_CLOSE");
             Assert.False(On(G.UPRGD_WINDOW));
             Restart();
-            Garage(("MONEY", 5000), ("CAR_0", 1), ("GRAY_DET", 20), ("TUTORIAL_4", 1));
+            Garage(("MONEY", 500000), ("CAR_0", 1), ("GRAY_DET", 20), ("SILVER_DET", 0), ("LEVEL", 50), ("TUTORIAL_4", 1));
             Do("run 1", "press GARAGE_MANAGMENT OPEN_IMPROVE", "press GARAGE_MANAGMENT IMPROVE_POWER_OPEN");
             Assert.True(G.UPGRD_ACCEPT.interactable);
             Do("press GARAGE_MANAGMENT IMPROVE_ACCEPT");
-            Assert.Equal(3375, I("MONEY"));
+            Assert.Equal(498375, I("MONEY"));
             Assert.Equal(11, I("GRAY_DET"));
             Assert.Equal(0.1f, F("CAR_0POWER"), 3);
             Do("press GARAGE_MANAGMENT CLOSE_COMPLETE_IMPROVE", "press GARAGE_MANAGMENT CLOSE_IMPROVE");
-        }
-
-        [Fact]
-        public void UpgradesOfAClassBCarNeedSilver()
-        {
-            Garage(("MONEY", 500000), ("LEVEL", 50), ("SILVER_DET", 0), ("TUTORIAL_4", 1));
-            Do("run 1");
+            // A class B car's upgrades take silver parts.
             for (int i = 0; i < 9; i++) Do("press GARAGE_MANAGMENT NEXT_CAR", "run 1");
             Assert.Equal("CLASS B", G.CLASS_NAME_TEXT.text);
             Do("press GARAGE_MANAGMENT OPEN_IMPROVE", "press GARAGE_MANAGMENT IMPROVE_POWER_OPEN");

@@ -22,19 +22,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ChosenRaceHandsItsDataOnAndStartsWithFuel()
+        public void ChosenRaceHandsItsDataOnAndAWonRacePaysLessAgain()
         {
-            Returning(("CAR_0", 1), ("BENZIN", 1f), ("LEVEL", 0));
-            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_1");
+            Returning(("CAR_0", 1), ("BENZIN", 1f), ("LEVEL", 0), ("SEASON_0RACE_2", 1));
+            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_2");
             Assert.True(M.RACE_BUTTON.interactable);
-            Assert.Equal("SNOW_DAY", GAME_MANAGMENT.CURRENT_TIME);
-            Assert.Equal(1, RACE_PREFAB.RACE_TYPE);
-            Assert.Equal(4, RACE_PREFAB.LOCATION_SELECT);
-            Assert.Equal(1200, RACE_PREFAB.MONEY_);
-            Assert.Equal(120f, RACE_PREFAB.XP_);
-            Assert.Equal(5, RACE_PREFAB.TARGET_SEC_);
-            Assert.Contains("scene 1 loaded", Do("press MENU_MANAGER START_RACE", "run 1"));
+            Assert.Equal("CLOUD_HIGH_EVENING", GAME_MANAGMENT.CURRENT_TIME);
+            Assert.Equal(2, RACE_PREFAB.RACE_TYPE);
+            Assert.Equal(5, RACE_PREFAB.LOCATION_SELECT);
+            Assert.Equal(1400, RACE_PREFAB.MONEY_);
+            Assert.Equal(0.2f, RACE_PREFAB.XP_);
+            Assert.Equal(7, RACE_PREFAB.DET_);
+            Assert.Contains("scene 1 loaded", Do("click MENU_MANAGER RACE_BUTTON", "run 1"));
+            Assert.Equal(280, RACE_PREFAB.MONEY_);
+            Assert.Equal(0.1f, RACE_PREFAB.XP_);
+            Assert.Equal(1, RACE_PREFAB.DET_);
             Assert.Equal(0.8f, F("BENZIN"), 3);
+            Assert.Contains("scene 5 loaded", Do("run 200"));
         }
 
         [Fact]
@@ -43,6 +47,7 @@ namespace Game.Tests
             Returning(("CAR_0", 1));
             Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_4");
             Assert.False(M.RACE_BUTTON.interactable);
+            Assert.Contains("refused", Do("click MENU_MANAGER RACE_BUTTON"));
             Assert.True(On(M.NEED_CAR_UI));
             Assert.Equal("PETITE XS", M.NEED_CAR_NAME.text);
             Do("press MENU_MANAGER CLOSE_NEEDCAR_UI");
@@ -50,17 +55,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WonRacePaysLessAgain()
-        {
-            Returning(("CAR_0", 1), ("SEASON_0RACE_0", 1), ("BENZIN", 1f));
-            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_0", "press MENU_MANAGER START_RACE");
-            Assert.Equal(200, RACE_PREFAB.MONEY_);
-        }
-
-        [Fact]
         public void WithoutFuelTheRefuelPanelOffersMoneyOrAds()
         {
-            Returning(("CAR_0", 1), ("BENZIN", 0.1f), ("MONEY", 2000), ("LEVEL", 2));
+            Returning(("CAR_0", 1), ("BENZIN", 0.1f), ("MONEY", 2000), ("LEVEL", 2), ("DAY2", DateTime.Now.Day == 1 ? 2 : 1));
             Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_0", "press MENU_MANAGER START_RACE", "run 1");
             Assert.Equal(0, Application.loadedLevel);
             Assert.True(On(M.NEED_BENZ_UI));
@@ -72,6 +69,10 @@ namespace Game.Tests
             Assert.False(On(M.NEED_BENZ_UI));
             Assert.Equal(1f, F("BENZIN"));
             Assert.Equal(1f, M.BENZIN_FILL_IMG.fillAmount);
+            // A gift after the refuel counts up from what the refuel left.
+            Do("press MENU_MANAGER GET_GIFT", "press MENU_MANAGER CLOSE_GIFT", "run 400");
+            bool day = DateTime.Now.Hour > 6 && DateTime.Now.Hour < 18;
+            Assert.Equal(day ? 2500 : 1000, I("MONEY"));
             Assert.Contains("scene 1 loaded", Do("press MENU_MANAGER START_RACE", "run 1"));
         }
 
@@ -109,20 +110,6 @@ namespace Game.Tests
             Assert.Contains("url x.org", Do("press MENU_MANAGER OPEN_URL x.org"));
             Do("press MENU_MANAGER ACCEPT_QUIT");
             Assert.True(Application.QuitRequested);
-        }
-
-        [Fact]
-        public void TutorialsClose()
-        {
-            MENU_MANAGER.IS_GARAGE_RETURN = true;
-            Returning(("TUTORIAL_5", 0));
-            Do("run 1");
-            Assert.True(On(M.TUT_2));
-            Do("press MENU_MANAGER CLOSE_TUT_2");
-            Assert.False(On(M.TUT_2));
-            Assert.Equal(1, I("TUTORIAL_5"));
-            foreach (var h in new[] { "CLOSE_TUT_1", "CLOSE_TUT_3", "CLOSE_TUT_4" }) Do("press MENU_MANAGER " + h);
-            Assert.False(On(M.TUT_1) || On(M.TUT_3) || On(M.TUT_4));
         }
     }
 }

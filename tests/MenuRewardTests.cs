@@ -40,15 +40,13 @@ namespace Game.Tests
         [Fact]
         public void RaceRewardIsCountedUpAndLevelsUp()
         {
-            MENU_MANAGER.IS_GARAGE_RETURN = true;
-            RACING_MANAGMENT.PLAYER_MONEY_ADD = 500;
-            RACING_MANAGMENT.PLAYER_XP_ADD = 0.2f;
-            Returning(("MONEY", 100), ("XP_LEVEL", 0.9f), ("LEVEL", 2), ("TUTORIAL_5", 1));
-            Do("run 30");
-            Assert.InRange(RACING_MANAGMENT.PLAYER_MONEY_ADD, 1, 499);
-            Do("run 60");
-            Assert.Equal(600, I("MONEY"));
-            Assert.Equal("600 $", M.PLAYER_MONEY.text);
+            Race(0, ("MONEY", 100), ("XP_LEVEL", 0.96f), ("LEVEL", 2), ("TUTORIAL_5", 1));
+            FinishRace0(true);
+            Assert.Contains("scene 0 loaded", Do("press RACING_MANAGMENT CLOSE_FINISH", "run 30"));
+            Assert.InRange(RACING_MANAGMENT.PLAYER_MONEY_ADD, 1, 999);
+            Do("run 200");
+            Assert.Equal(1100, I("MONEY"));
+            Assert.Equal("1100 $", M.PLAYER_MONEY.text);
             Do("run 60");
             Assert.Equal(3, I("LEVEL"));
             Assert.Equal(0f, F("XP_LEVEL"));
@@ -60,8 +58,8 @@ namespace Game.Tests
             Assert.Equal("+3000$", M.LEVEL_UP_ADD_MONEY.text);
             Do("press MENU_MANAGER CLOSE_LEVEL_UP2", "run 260");
             Assert.False(On(M.LEVEL_UP_UI2));
-            Assert.Equal(3600, I("MONEY"));
-            Assert.Equal(150, I("GRAY_DET"));
+            Assert.Equal(4100, I("MONEY"));
+            Assert.Equal(155, I("GRAY_DET"));
         }
 
         [Fact]
@@ -81,62 +79,79 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CompletedSeasonPaysItsPrize()
+        public void WinningTheLastRaceOfASeasonCompletesItAndTheGame()
         {
-            MENU_MANAGER.IS_GARAGE_RETURN = true;
-            Returning(Enumerable.Range(0, 10).Select(i => ("SEASON_0RACE_" + i, (object)1)).ToArray());
-            Do("run 1", "press MENU_MANAGER COMPLETE_SEASON");
+            var races = Enumerable.Range(1, 9).Select(i => ("SEASON_0RACE_" + i, (object)1));
+            var seasons = Enumerable.Range(1, 10).Select(i => ("SEASON_" + i, (object)1));
+            Race(0, races.Concat(seasons).ToArray());
+            FinishRace0(true);
+            Do("press RACING_MANAGMENT CLOSE_FINISH", "run 1");
+            Assert.True(On(M.SEASON_COMPLETE));
+            Assert.Equal(1, I("SEASON_0"));
+            Assert.True(On(M.GAME_COMPLETE));
+            Do("press MENU_MANAGER COMPLETE_SEASON");
             Assert.Equal("+10000$", M.SEASON_COMPLETE_MONEY.text);
             Assert.True(On(M.SEASON_COMPLETE_GET));
-            Do("press MENU_MANAGER GET_COMPLETE_SEASON");
-            Assert.Equal(10000, RACING_MANAGMENT.PLAYER_MONEY_ADD);
+            Do("press MENU_MANAGER GET_COMPLETE_SEASON", "run 1000");
+            Assert.Equal(11000, I("MONEY"));
+            Do("press MENU_MANAGER CLOSE_COMPLETE");
+            Assert.False(On(M.GAME_COMPLETE));
+            Assert.Equal(1, I("SEASONS_COMPLETE"));
         }
 
         [Fact]
         public void NewGameResetsTheSaves()
         {
-            Returning(("MONEY", 5000), ("CAR_3", 1), ("STARS", 0));
+            // Signed in, a player with stars is asked once and the menu reloads at the career.
+            Returning(("MONEY", 5000), ("CAR_3", 1), ("STARS", 4));
             Do("run 1", "press MENU_MANAGER NEW_GAME");
             Assert.True(On(M.NEW_GAME_UI));
             Do("press MENU_MANAGER CANCEL_NEW_GAME");
             Assert.False(On(M.NEW_GAME_UI));
-            MENU_MANAGER.GOOGLE_ENTER = false;
-            Do("press MENU_MANAGER NEW_GAME", "press MENU_MANAGER CONT_NEW_GAME_");
-            Assert.True(On(M.NEW_GAME_2UI));
-            Do("press MENU_MANAGER ACCEPT_NEW_GAME");
+            Assert.Contains("scene 0 loaded", Do("press MENU_MANAGER NEW_GAME", "press MENU_MANAGER CONT_NEW_GAME_", "run 1"));
+            Assert.Equal(0, I("STARS"));
             Assert.Equal(0, I("MONEY"));
             Assert.Equal(0, I("CAR_3"));
+            Assert.True(On(M.CARRER_UI));
+            // Offline, without stars: asked twice, no reload.
+            Restart();
+            Application.internetReachability = NetworkReachability.NotReachable;
+            Returning(("MONEY", 5000), ("STARS", 0));
+            Do("run 1", "press MENU_MANAGER NEW_GAME", "press MENU_MANAGER CONT_NEW_GAME_");
+            Assert.True(On(M.NEW_GAME_2UI));
+            Assert.DoesNotContain("scene 0 loaded", Do("press MENU_MANAGER ACCEPT_NEW_GAME", "run 1"));
+            Assert.Equal(0, I("MONEY"));
             Assert.Equal(1, I("NEW_GAME"));
             Assert.True(M.CONTINUE_BUTTON.interactable);
             Assert.True(On(M.CARRER_UI));
         }
 
         [Fact]
-        public void NewGameWithStarsReloadsTheMenu()
-        {
-            Returning(("STARS", 4));
-            Assert.Contains("scene 0 loaded", Do("run 1", "press MENU_MANAGER ACCEPT_NEW_GAME", "run 1"));
-            Assert.Equal(0, I("STARS"));
-        }
-
-        [Fact]
         public void FreeRideSetupReachesTheStaticsAndLeadsToTheGarage()
         {
             Returning(("LEVEL", 0));
-            Do("run 1", "press MENU_MANAGER OPEN_FREERIDE");
+            Do("run 1", "press MENU_MANAGER OPEN_FREERIDE", "run 1");
             Assert.True(MENU_MANAGER.FREE_MODE_RIDE);
             Assert.True(On(M.FREE_UI));
-            Do("press MENU_MANAGER SEL_LOC3", "press MENU_MANAGER SEL_HIGH_CLOUDS", "press MENU_MANAGER SEL_NIGHT",
+            Assert.Contains("refused", Do("click MENU_MANAGER FREERACE_BUTTON"));
+            // Siberia and Egypt stay locked below their levels.
+            Assert.True(On(M.CLOS_SYB));
+            Assert.True(On(M.CLOS_EGYP));
+            Assert.Contains("refused", Do("click MENU_MANAGER _SYB"));
+            Do("press MENU_MANAGER SEL_LOC1", "press MENU_MANAGER SEL_HIGH_CLOUDS", "press MENU_MANAGER SEL_NIGHT",
                "press MENU_MANAGER POLICE_BUT", "press MENU_MANAGER EVENT_BUT", "run 1");
-            Assert.Equal(4, RACE_PREFAB.LOCATION_SELECT);
+            Assert.Equal(3, RACE_PREFAB.LOCATION_SELECT);
             Assert.Equal("CLOUD_HIGH_NIGHT", GAME_MANAGMENT.CURRENT_TIME);
             Assert.False(MENU_MANAGER.POLICE_);
             Assert.False(MENU_MANAGER.EVENTS_);
             Assert.True(M.FREERACE_BUTTON.interactable);
+            PlayerPrefs.SetInt("LEVEL", 15);
             Do("press MENU_MANAGER CLOSE_FREERIDE", "press MENU_MANAGER OPEN_FREERIDE");
             Assert.Equal(Color.white, M.FREE_LOC3.GetComponent<UnityEngine.UI.Image>().color);
-            Assert.False(MENU_MANAGER.FREE_RIDE_SEL_CAR != 0);
-            Do("press MENU_MANAGER SEL_LOC1", "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_MORNING", "run 1");
+            Assert.False(On(M.CLOS_SYB));
+            Assert.True(On(M.CLOS_EGYP));
+            Do("click MENU_MANAGER _SYB", "press MENU_MANAGER SEL_CLEAR", "press MENU_MANAGER SEL_MORNING", "run 1");
+            Assert.Equal(4, RACE_PREFAB.LOCATION_SELECT);
             Assert.Equal("CLEAR_MORNING", GAME_MANAGMENT.CURRENT_TIME);
             Assert.Contains("scene 2 loaded", Do("click MENU_MANAGER FREERACE_BUTTON", "run 1"));
             Assert.True(MENU_MANAGER.FREE_MODE_RIDE);
@@ -152,10 +167,8 @@ namespace Game.Tests
             Do("invite Alice");
             Assert.True(MULTIPLAYER.INCOME_);
             Assert.Equal("Alice", MULTIPLAYER.NAME_INCOME);
-            Do("press MENU_MANAGER OPEN_ACHIV");
-            Assert.Equal("achievements", Social.ShownUI);
-            Do("press MENU_MANAGER OPEN_LEAD");
-            Assert.Equal("leaderboard", Social.ShownUI);
+            Assert.Contains("social achievements", Do("press MENU_MANAGER OPEN_ACHIV"));
+            Assert.Contains("social leaderboard", Do("press MENU_MANAGER OPEN_LEAD"));
             Do("press MENU_MANAGER ONLINE", "run 15");
             Assert.True(MENU_MANAGER.MULTIPLAYER_MODE);
             Assert.True(On(M.FREE_UI));

@@ -13,27 +13,28 @@ namespace Game.Tests
         [Fact]
         public void FirstStartWritesTheDefaultsAndAppliesThem()
         {
-            Start();
+            Start(("MAIN_VOLUME", 0.3f));
             Do("run 2");
             Assert.Equal(1, I("LANGUAGE"));
             Assert.Equal(1, I("FPS"));
             Assert.Equal(80, I("SCREEN_RESOLUTION"));
             Assert.Equal(0, I("CONTROL"));
+            Assert.Equal(1f, F("MAIN_VOLUME"));
             Assert.Equal(1f, F("BENZIN"));
             Assert.Equal(60, Application.targetFrameRate);
             Assert.Equal(ShadowQuality.HardOnly, QualitySettings.shadows);
-            Assert.Equal(1f, AudioListener.volume);
             Assert.Equal("Сезон 1", S<MENU_MANAGER>().SEASONS_TEXT.text);
             Assert.True(On(S<MENU_MANAGER>().SEASONS_OBJ[0]));
             Assert.True(On(S<MENU_MANAGER>().POLITIC));
         }
 
         [Fact]
-        public void FpsChoiceIsAppliedAsTheOptionsStoreIt()
+        public void ReturningPlayersSettingsAreAppliedAsTheOptionsStoreThem()
         {
-            Returning(("FPS", 0));
+            Returning(("FPS", 0), ("MAIN_VOLUME", 0.4f));
             Do("run 1");
             Assert.Equal(30, Application.targetFrameRate);
+            Assert.Equal(0.4f, AudioListener.volume, 3);
             Do("press OPTIONS_MANAGER SET_FPS_HIGH", "press MENU_MANAGER APPLY_FX");
             Assert.Equal(60, Application.targetFrameRate);
         }
@@ -65,36 +66,26 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GarageReturnShowsTheCareerWithThePlayersData()
+        public void LostRaceReturnsToTheCareerWithThePlayersDataAndItsTutorials()
         {
-            MENU_MANAGER.IS_GARAGE_RETURN = true;
-            Returning(("MONEY", 1234), ("LEVEL", 3), ("STARS", 7), ("BENZIN", 0.6f), ("TUTORIAL_5", 0));
-            Do("run 1");
+            Race(0, ("MONEY", 1234), ("LEVEL", 3), ("STARS", 7), ("TUTORIAL_5", 0));
+            FinishRace0(false);
+            Assert.True(On(S<RACING_MANAGMENT>().FINISH_UI_LOSE));
+            Assert.Contains("scene 0 loaded", Do("press RACING_MANAGMENT CLOSE_FINISH", "run 1"));
             var m = S<MENU_MANAGER>();
             Assert.True(On(m.CARRER_UI));
             Assert.False(On(m.MENU_UI));
             Assert.Equal("1234 $", m.PLAYER_MONEY.text);
             Assert.Equal("3 Level", m.PLAYER_LEVEL.text);
             Assert.Equal("7", m.STARS_.text);
-            Assert.Equal(0.6f, m.BENZIN_FILL_IMG.fillAmount, 3);
+            Assert.Equal(0, I("SEASON_0RACE_0"));
+            Assert.Equal(0.8f, m.BENZIN_FILL_IMG.fillAmount, 3);
             Assert.True(On(m.TUT_2));
-        }
-
-        [Fact]
-        public void GarageReturnCompletesASeasonAndTheGame()
-        {
-            MENU_MANAGER.IS_GARAGE_RETURN = true;
-            var races = Enumerable.Range(0, 10).Select(i => ("SEASON_0RACE_" + i, (object)1));
-            var seasons = Enumerable.Range(1, 10).Select(i => ("SEASON_" + i, (object)1));
-            Returning(races.Concat(seasons).ToArray());
-            Do("run 1");
-            var m = S<MENU_MANAGER>();
-            Assert.True(On(m.SEASON_COMPLETE));
-            Assert.Equal(1, I("SEASON_0"));
-            Assert.True(On(m.GAME_COMPLETE));
-            Do("press MENU_MANAGER CLOSE_COMPLETE");
-            Assert.False(On(m.GAME_COMPLETE));
-            Assert.Equal(1, I("SEASONS_COMPLETE"));
+            Do("press MENU_MANAGER CLOSE_TUT_2");
+            Assert.False(On(m.TUT_2));
+            Assert.Equal(1, I("TUTORIAL_5"));
+            foreach (var h in new[] { "CLOSE_TUT_1", "CLOSE_TUT_3", "CLOSE_TUT_4" }) Do("press MENU_MANAGER " + h);
+            Assert.False(On(m.TUT_1) || On(m.TUT_3) || On(m.TUT_4));
         }
 
         [Fact]
@@ -139,7 +130,10 @@ namespace Game.Tests
         public void FirstTimeSetupChoosesLanguageAndControls()
         {
             Start();
-            Do("run 1", "press MENU_MANAGER SEL_ENG_", "run 1");
+            Do("run 1");
+            var close = S<MENU_MANAGER>().MAIN_TUT_BTN.GetComponent<UnityEngine.UI.Button>();
+            Assert.False(close.interactable);
+            Do("press MENU_MANAGER SEL_ENG_", "run 1");
             Assert.Equal(1, MENU_MANAGER.LANGUAGE);
             Assert.Equal("Career", S<LANG_CHANGE>().GetComponent<UnityEngine.UI.Text>().text);
             Do("press MENU_MANAGER SEL_RUS_", "run 1");
@@ -151,7 +145,7 @@ namespace Game.Tests
             Assert.Equal(2, I("CONTROL"));
             Do("press MENU_MANAGER SEL_ARROW");
             Assert.Equal(0, I("CONTROL"));
-            Assert.True(S<MENU_MANAGER>().MAIN_TUT_BTN.GetComponent<UnityEngine.UI.Button>().interactable);
+            Assert.True(close.interactable);
             Do("press MENU_MANAGER CLOSE_POLITIC", "press MENU_MANAGER CLOSE_MAIN_TUT");
             Assert.False(On(S<MENU_MANAGER>().POLITIC));
             Assert.False(On(S<MENU_MANAGER>().MAIN_TUT));

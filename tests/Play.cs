@@ -48,6 +48,35 @@ namespace Game.Tests
             return output;
         }
 
+        /// <summary>From the menu: the career, race ID of season 1, its race button, the loading screen and the race's map.</summary>
+        protected void ChooseRace(int id)
+        {
+            Do("run 1", "press MENU_MANAGER CONTINUE", "click RACE_" + id, "click MENU_MANAGER RACE_BUTTON", "run 2");
+            Assert.Contains("loaded", Do("run 200"));
+            Assert.True(Application.loadedLevel >= 3);
+            Do("run 2");
+        }
+
+        /// <summary>A returning player who owns the first two cars and has a full tank chooses race ID.</summary>
+        protected void Race(int id, params (string, object)[] prefs)
+        {
+            Returning(new[] { ("CAR_0", (object)1), ("CAR_1", 1), ("BENZIN", 1f) }.Concat(prefs).ToArray());
+            ChooseRace(id);
+        }
+
+        /// <summary>The lights, then the car starts.</summary>
+        protected void Go() { Do("press RACING_MANAGMENT START_RACE", "run 240"); Assert.True(RACING_MANAGMENT.CAR_START); }
+
+        protected void Checkpoints() { Do("touch CHECKPOINT_1", "run 1", "touch CHECKPOINT_2", "run 1", "touch CHECKPOINT_3", "run 1"); }
+
+        /// <summary>Race 0 (a race against two AI cars) ridden to its finish in first place, or behind AI_1.</summary>
+        protected void FinishRace0(bool win)
+        {
+            Go();
+            Checkpoints();
+            Do("touch RACE_CHECKPOINT_1" + (win ? "" : " AI_1"), "run 1", "touch FINISH(Clone)", "run 1");
+        }
+
         protected T S<T>() where T : Component { return (T)host.Script(typeof(T).Name); }
         protected static bool On(GameObject g) { return g.activeInHierarchy; }
         protected static int I(string key) { return PlayerPrefs.GetInt(key); }

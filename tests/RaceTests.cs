@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,19 +8,12 @@ namespace Game.Tests
         RACING_MANAGMENT R { get { return S<RACING_MANAGMENT>(); } }
         GAME_MANAGMENT G { get { return S<GAME_MANAGMENT>(); } }
 
-        /// <summary>Chooses race ID in the menu and rides it through the loading screen onto its map.</summary>
-        void Race(int id, params (string, object)[] prefs)
+        /// <summary>Runs frame by frame until the race clock shows MIN SEC.</summary>
+        void ClockAt(string min, string sec)
         {
-            Returning(new[] { ("CAR_0", (object)1), ("CAR_1", 1), ("BENZIN", 1f) }.Concat(prefs).ToArray());
-            Do("run 2", "press MENU_MANAGER CONTINUE", "click RACE_" + id, "press MENU_MANAGER START_RACE", "run 2");
-            Assert.Contains("loaded", Do("run 200"));
-            Assert.True(Application.loadedLevel >= 3);
-            Do("run 2");
+            for (int i = 0; i < 6000 && R.TIMER_MIN.text + R.TIMER_SEC.text != min + sec; i++) Do("run 1");
+            Assert.Equal(min + sec, R.TIMER_MIN.text + R.TIMER_SEC.text);
         }
-
-        void Go() { Do("press RACING_MANAGMENT START_RACE", "run 240"); Assert.True(RACING_MANAGMENT.CAR_START); }
-
-        void Checkpoints() { Do("touch CHECKPOINT_1", "run 1", "touch CHECKPOINT_2", "run 1", "touch CHECKPOINT_3", "run 1"); }
 
         [Fact]
         public void RaceIsSetUpOnItsMapWithItsWeather()
@@ -42,20 +34,19 @@ namespace Game.Tests
             Assert.False(GAME_MANAGMENT.NIGHT);
             Assert.Equal(1, GAME_MANAGMENT.CURRENT_MAP);
             Assert.Equal("CUBEMAP_SNOW", car.GetComponent<HEADLIGHT_CONTROL>().CAR_MAT.GetTexture("_Cube").name);
-            Assert.True(G.SKY.GetComponent<TOD_Sky>().AmbientUpdates > 0);
+            var sky = G.SKY.GetComponent<TOD_Sky>();
+            Assert.Equal(0.7f, sky.Clouds.Coverage);
+            Assert.InRange(sky.Cycle.Hour, 12, 14);
             Assert.Equal("SNOW_AMB", G.GetComponent<AudioSource>().clip.name);
-        }
-
-        [Fact]
-        public void NightRaceLightsTheHeadlights()
-        {
+            // A night race against two AI cars lights the headlights.
+            Restart();
             Race(3);
             Assert.True(GameObject.Find("AI_1") != null && GameObject.Find("AI_2") != null);
             Assert.True(GAME_MANAGMENT.NIGHT);
             Assert.True(HEADLIGHT_CONTROL.HEAD_LIGHT);
-            var car = GameObject.FindGameObjectWithTag("Player").GetComponent<HEADLIGHT_CONTROL>();
-            Assert.True(On(car.HEAD_LIGHT_OBJ));
-            Assert.Equal("CUBEMAP_SUMMER_NIGHT", car.CAR_MAT.GetTexture("_Cube").name);
+            var lights = GameObject.FindGameObjectWithTag("Player").GetComponent<HEADLIGHT_CONTROL>();
+            Assert.True(On(lights.HEAD_LIGHT_OBJ));
+            Assert.Equal("CUBEMAP_SUMMER_NIGHT", lights.CAR_MAT.GetTexture("_Cube").name);
             Assert.True(On(S<NIGHTM>().PNGL));
         }
 
@@ -64,6 +55,10 @@ namespace Game.Tests
         {
             Race(1, ("MONEY", 1000));
             Assert.True(On(R.STAVKA_BUTTON));
+            Do("press RACING_MANAGMENT OPEN_STAVKA", "press RACING_MANAGMENT CANCEL_STAVKA");
+            Assert.False(On(R.STAVKA_UI));
+            Assert.True(On(R.INFO_BOX_UI));
+            Assert.Equal(1000, I("MONEY"));
             Do("press RACING_MANAGMENT OPEN_STAVKA");
             Assert.True(On(R.STAVKA_UI));
             Assert.Equal("Very high", R.STAVKA_CHANCE.text);
@@ -83,37 +78,33 @@ namespace Game.Tests
             Do("press RACING_MANAGMENT ACCEPT_STAVKA");
             Assert.Equal(750, I("MONEY"));
             Assert.Equal("1700 $", R.INFOBOX_PRIZ.text);
-            Assert.Equal("00:00:00", R.INFO_BOX_CLASSIC_TIME.text.Substring(0, 0) + "00:00:00");
+            Assert.Equal("01:00:00", R.INFO_BOX_CLASSIC_TIME.text);
             Assert.Equal("00", R.CLASSIC_SEC.text);
             Assert.False(On(R.STAVKA_BUTTON));
         }
 
         [Fact]
-        public void BetCanBeCancelled()
+        public void LightsStartTheCarAndTheClockRunsUpInAClassicRaceAfterACheckpointRace()
         {
-            Race(0, ("MONEY", 1000));
-            Do("press RACING_MANAGMENT OPEN_STAVKA", "press RACING_MANAGMENT CANCEL_STAVKA");
-            Assert.False(On(R.STAVKA_UI));
-            Assert.True(On(R.INFO_BOX_UI));
-            Assert.Equal(1000, I("MONEY"));
-        }
-
-        [Fact]
-        public void LightsStartTheCarAndTheClockRunsUp()
-        {
-            Race(0);
+            Race(2);
             Do("press RACING_MANAGMENT START_RACE", "run 60");
             Assert.True(On(R.LIGHTS));
             Assert.True(On(R.LIGHT_START[0]));
             Assert.False(RACING_MANAGMENT.CAR_START);
+            Assert.False(On(R.RADIO_));
             Do("run 180");
             Assert.True(RACING_MANAGMENT.CAR_START);
             Assert.False(On(R.LIGHTS));
             Assert.True(RADIO_MANAGER.RADIO_STATION_SELECT);
             Assert.True(On(R.RADIO_));
+            // A checkpoint's added seconds are a time pickup; the next classic race's clock starts at zero all the same.
+            Do("touch POINT_1", "run 2");
+            Assert.Contains("scene 0 loaded", Do("press RACING_MANAGMENT QUIT", "run 1"));
+            ChooseRace(1);
+            Go();
             Do("run 150");
-            Assert.Equal("03", R.TIMER_SEC.text);
             Assert.Equal("00:", R.TIMER_MIN.text);
+            Assert.Equal("03", R.TIMER_SEC.text);
         }
 
         [Fact]
@@ -121,14 +112,16 @@ namespace Game.Tests
         {
             Race(1);
             Go();
-            Do("run 3000");
-            for (int i = 0; i < 100 && R.TIMER_SEC.text != "01"; i++) Do("run 1");
-            Assert.Equal("01:", R.TIMER_MIN.text);
-            Assert.Equal("01", R.TIMER_SEC.text);
-            Do("set EVENTS_MANAGMENT.TIME_PICKUP true", "run 1");
+            ClockAt("00:", "20");
+            Do("touch TIME_PICKUP_1", "run 1");
+            Assert.Equal("00:", R.TIMER_MIN.text);
+            Assert.Equal("17", R.TIMER_SEC.text);
+            Assert.Equal("Add time +3 sec", S<EVENTS_MANAGMENT>().TIME_ADD_SEC_TXT.text);
+            Assert.Null(GameObject.Find("TIME_PICKUP_1"));
+            ClockAt("01:", "01");
+            Do("touch TIME_PICKUP_2", "run 1");
             Assert.Equal("00:", R.TIMER_MIN.text);
             Assert.Equal("58", R.TIMER_SEC.text);
-            Assert.Equal("Add time +3 sec", S<EVENTS_MANAGMENT>().TIME_ADD_SEC_TXT.text);
         }
 
         [Fact]
@@ -207,10 +200,12 @@ namespace Game.Tests
         {
             Race(3);
             Go();
-            Do("set RCC_CarControllerV3.speed 90", "touch SPEED_CAM_1", "run 1", "touch SPEED_CAM_1", "run 1");
+            Do("set RCC_CarControllerV3.SPEED_ 90", "touch SPEED_CAM_1", "run 1", "touch SPEED_CAM_1", "run 1");
             Assert.Equal(90, RACING_MANAGMENT.SPEEDCAM_RESULT);
             Assert.Equal("90 Km", R.SPEED_CAM_RESULT.text);
             Assert.Equal(0.6f, R.SPEED_CAM_FILL.fillAmount, 3);
+            Do("run 120");
+            Assert.False(FINISH.FINISH_);
         }
 
         [Fact]
@@ -228,28 +223,11 @@ namespace Game.Tests
         [Fact]
         public void WinAndLoseByRaceType()
         {
-            // Racing: first place wins, else lost.
-            Race(0);
-            Go();
-            Checkpoints();
-            Do("touch RACE_CHECKPOINT_1", "run 1", "touch FINISH(Clone)", "run 1");
-            Assert.True(On(R.FINISH_UI_WIN));
-            Assert.Equal("1 place", R.FINISH_RACE_RESULT.text);
-            Assert.Equal(1, I("SEASON_0RACE_0"));
-            Assert.Equal(1, I("STARS"));
-            Restart();
-            Race(0);
-            Go();
-            Checkpoints();
-            Do("touch RACE_CHECKPOINT_1 AI_1", "run 1", "touch FINISH(Clone)", "run 1");
-            Assert.True(On(R.FINISH_UI_LOSE));
-            Assert.Equal(0, I("SEASON_0RACE_0"));
             // Speed: the cameras' sum must reach the target.
-            Restart();
             Race(3);
             Go();
             Checkpoints();
-            Do("set RCC_CarControllerV3.speed 160", "touch SPEED_CAM_1", "run 1", "touch FINISH(Clone)", "run 1");
+            Do("set RCC_CarControllerV3.SPEED_ 160", "touch SPEED_CAM_1", "run 1", "touch FINISH(Clone)", "run 1");
             Assert.True(On(R.FINISH_UI_WIN));
             Assert.Equal("160 Km", R.FINISH_SPEED_RESULT_TIME.text);
             Restart();
@@ -275,34 +253,39 @@ namespace Game.Tests
             Assert.Equal("00:00:00", R.FINISH_CLASSIC_RESULT_TIME.text);
         }
 
+        /// <summary>A bet of 500 at x2 on race 0.</summary>
+        void Bet() { Do("press RACING_MANAGMENT OPEN_STAVKA", "press RACING_MANAGMENT PLUS_STAV", "press RACING_MANAGMENT PLUS_STAV", "press RACING_MANAGMENT PLUS_KOEF", "press RACING_MANAGMENT ACCEPT_STAVKA"); }
+
         [Fact]
-        public void RewardGoesToTheMenusCountUp()
+        public void WonRaceHandsItsPrizeAndTheBetsWinToTheMenu()
         {
-            Race(0, ("GRAY_DET", 3));
-            Go();
-            Checkpoints();
-            Do("touch RACE_CHECKPOINT_1", "run 1", "touch FINISH(Clone)", "run 1");
-            Assert.Equal("+ 1000 $", R.FINISH_MONEY_WIN.text);
+            Race(0, ("MONEY", 1000), ("GRAY_DET", 3));
+            Bet();
+            Assert.Equal(500, I("MONEY"));
+            FinishRace0(true);
+            Assert.True(On(R.FINISH_UI_WIN));
+            Assert.Equal("1 place", R.FINISH_RACE_RESULT.text);
+            Assert.Equal(1, I("SEASON_0RACE_0"));
+            Assert.Equal(1, I("STARS"));
+            Assert.Equal("+ 2000 $", R.FINISH_MONEY_WIN.text);
             Do("press RACING_MANAGMENT GET_BONUS");
-            Assert.Equal("1333 $", R.BONUS_NEW_MONEY.text);
+            Assert.Equal("2333 $", R.BONUS_NEW_MONEY.text);
             Do("press RACING_MANAGMENT CANCEL_BONUS");
             Assert.False(On(R.BONUS_15x_UI));
             Assert.Contains("scene 0 loaded", Do("press RACING_MANAGMENT CLOSE_FINISH"));
             Assert.True(MENU_MANAGER.IS_GARAGE_RETURN);
-            Assert.Equal(1000, RACING_MANAGMENT.PLAYER_MONEY_ADD);
+            Assert.Equal(2000, RACING_MANAGMENT.PLAYER_MONEY_ADD);
             Assert.Equal(8, I("GRAY_DET"));
-            Do("run 400");
-            Assert.Equal(1000, I("MONEY"));
         }
 
         [Fact]
         public void BonusRewardAndRestart()
         {
-            Race(0);
-            Go();
-            Checkpoints();
-            Do("touch RACE_CHECKPOINT_1", "run 1", "touch FINISH(Clone)", "run 1", "press RACING_MANAGMENT ACCEPT_BONUS");
-            Assert.Equal(1333, RACING_MANAGMENT.PLAYER_MONEY_ADD);
+            Race(0, ("MONEY", 1000));
+            Bet();
+            FinishRace0(true);
+            Do("press RACING_MANAGMENT ACCEPT_BONUS");
+            Assert.Equal(2333, RACING_MANAGMENT.PLAYER_MONEY_ADD);
             Restart();
             Race(0);
             Assert.Contains("scene 1 loaded", Do("press RACING_MANAGMENT RESTART", "run 1"));

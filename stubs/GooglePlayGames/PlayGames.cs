@@ -1,6 +1,6 @@
 // Stand-in for Google Play Games (sign-in and the real-time multiplayer service). There is no server: a quick
-// game connects a room that holds the local player alone, LeaveRoom leaves it, and the host can deliver an
-// invitation to the delegate the game registered.
+// game connects a room that holds the local player alone (it fails while the device is offline), LeaveRoom
+// leaves it, and the host can deliver an invitation to the delegate the game registered.
 using System;
 
 namespace GooglePlayGames.BasicApi.Multiplayer
@@ -19,12 +19,12 @@ namespace GooglePlayGames.BasicApi.Multiplayer
     public class RealTimeClient
     {
         RealTimeMultiplayerListener room;
-        public bool InRoom { get { return room != null; } }
         public void CreateQuickGame(uint minOpponents, uint maxOpponents, uint variant, RealTimeMultiplayerListener listener)
         {
-            room = listener;
-            listener.OnRoomSetupProgress(100f);
-            listener.OnRoomConnected(true);
+            bool online = UnityEngine.Application.internetReachability != UnityEngine.NetworkReachability.NotReachable;
+            room = online ? listener : null;
+            listener.OnRoomSetupProgress(online ? 100f : 0f);
+            listener.OnRoomConnected(online);
         }
         public void LeaveRoom()
         {
@@ -66,12 +66,11 @@ namespace GooglePlayGames
     {
         static PlayGamesClientConfiguration config = new PlayGamesClientConfiguration();
         public static readonly PlayGamesPlatform Instance = new PlayGamesPlatform();
-        public static bool DebugLogEnabled, Activated;
+        public static bool DebugLogEnabled;
         public readonly RealTimeClient RealTime = new RealTimeClient();
         public static void InitializeInstance(PlayGamesClientConfiguration configuration) { config = configuration; }
-        public static PlayGamesPlatform Activate() { Activated = true; return Instance; }
-        public bool SignedOut;
-        public void SignOut() { SignedOut = true; }
+        public static PlayGamesPlatform Activate() { return Instance; }
+        public void SignOut() { }
         /// <summary>The host's side: an invitation from another player reaches the registered delegate.</summary>
         public static void DeliverInvitation(string inviterName)
         {

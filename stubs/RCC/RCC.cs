@@ -16,7 +16,9 @@ public class RCC_CarControllerV3 : MonoBehaviour
 {
     /// <summary>The player car's speed in km/h, as the physics would report it.</summary>
     public static float SPEED_;
-    public float speed, gasInput, brakeInput;
+    public float gasInput, brakeInput;
+    /// <summary>The car's speed in km/h: SPEED_ for the player's car; no other car moves here.</summary>
+    public float speed { get { return tag == "Player" ? SPEED_ : 0f; } }
     public bool engineRunning = true, canControl = true, repairNow;
 }
 

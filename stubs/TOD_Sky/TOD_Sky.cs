@@ -16,7 +16,5 @@ public class TOD_Sky : MonoBehaviour
     public TOD_DayParameters Day = new TOD_DayParameters();
     public TOD_LightParameters Light = new TOD_LightParameters();
     public TOD_AmbientParameters Ambient = new TOD_AmbientParameters();
-    /// <summary>How many times the ambient light was recomputed.</summary>
-    public int AmbientUpdates;
-    public void UpdateAmbient() { AmbientUpdates++; }
+    public void UpdateAmbient() { }
 }

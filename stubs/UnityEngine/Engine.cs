@@ -51,7 +51,7 @@ namespace UnityEngine
         /// <summary>Loads a scene now, as the player does at start.</summary>
         public static void LoadScene(int index)
         {
-            foreach (var g in objects.ToArray()) if (!g.transform.root.gameObject.keep) Remove(g);
+            foreach (var g in objects.ToArray()) Remove(g);
             coroutines.RemoveAll(c => c.owner.destroyed);
             Application.loadedLevel = index;
             Report("scene " + index + " loaded");
@@ -143,11 +143,17 @@ namespace UnityEngine
 
         public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
+        /// <summary>Starts the scripts switched on since the last frame, as Unity does before the next frame's input.</summary>
+        public static void StartPending()
+        {
+            foreach (var m in Live().Where(m => !m.started).ToList())
+                if (m.enabled && m.go.activeInHierarchy && !m.destroyed) { m.started = true; Call(m, "Start"); }
+        }
+
         public static void Frame()
         {
             Time.Advance(FrameStep);
-            foreach (var m in Live().Where(m => !m.started).ToList())
-                if (m.enabled && m.go.activeInHierarchy && !m.destroyed) { m.started = true; Call(m, "Start"); }
+            StartPending();
             foreach (var m in Live().Where(m => m.started).ToList())
                 if (m.enabled && m.go.activeInHierarchy && !m.destroyed) Call(m, "Update");
             foreach (var co in coroutines.ToList())

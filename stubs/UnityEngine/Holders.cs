@@ -50,13 +50,12 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f, time;
-        public bool isPlaying, loop, mute;
-        public void Play() { isPlaying = true; time = 0; }
-        public void Stop() { isPlaying = false; }
+        public float volume = 1f, time;
+        public void Play() { time = 0; }
+        public void Stop() { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
     }
-    public static class AudioListener { public static float volume = 1f; public static bool pause; }
+    public static class AudioListener { public static float volume = 1f; }
 
     public class Rigidbody : Component
     {
@@ -68,7 +67,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public class Terrain : Behaviour
@@ -100,10 +98,9 @@ namespace UnityEngine
             }
         }
         public static readonly SocialPlatforms.ILocalUser localUser = new LocalUser();
-        public static string ShownUI;
         public static void ReportProgress(string id, double progress, Action<bool> callback) { callback(localUser.authenticated); }
         public static void ReportScore(long score, string board, Action<bool> callback) { callback(localUser.authenticated); }
-        public static void ShowAchievementsUI() { ShownUI = "achievements"; Engine.Report("social achievements"); }
-        public static void ShowLeaderboardUI() { ShownUI = "leaderboard"; Engine.Report("social leaderboard"); }
+        public static void ShowAchievementsUI() { Engine.Report("social achievements"); }
+        public static void ShowLeaderboardUI() { Engine.Report("social leaderboard"); }
     }
 }

@@ -32,11 +32,6 @@ namespace UnityEngine
             o.dying = true;
             Engine.pendingDestroy.Add(o);
         }
-        public static void DontDestroyOnLoad(Object o)
-        {
-            GameObject go = o as GameObject ?? (o as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keep = true;
-        }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation); }
     }
@@ -44,7 +39,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, keep, asset;
+        internal bool active = true, asset;
         public string tag = "Untagged";
         public int layer;
         public Transform transform { get; private set; }
@@ -60,9 +55,7 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get { return this; } }
-        public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return !destroyed && !asset && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -84,10 +77,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
-        public T[] GetComponentsInChildren<T>()
-        {
-            return Engine.Tree(this).SelectMany(g => g.components).Where(c => !c.destroyed).OfType<T>().ToArray();
-        }
 
         public void SendMessage(string method) { SendMessage(method, null); }
         public void SendMessage(string method, object value)
@@ -117,10 +106,8 @@ namespace UnityEngine
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) { return go.tag == t; }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type t) { return go.GetComponent(t); }
-        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
     }
 
     public class Behaviour : Component
@@ -190,6 +177,5 @@ namespace UnityEngine
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public void Translate(Vector3 v) { position += rotation * v; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
     }
 }

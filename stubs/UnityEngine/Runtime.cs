@@ -44,12 +44,9 @@ namespace UnityEngine
         static string Get(string key, char type) { return Store.TryGetValue(key, out var v) && v.type == type ? v.value : null; }
         public static int GetInt(string key, int def = 0) { var v = Get(key, 'i'); return v == null ? def : int.Parse(v); }
         public static float GetFloat(string key, float def = 0f) { var v = Get(key, 'f'); return v == null ? def : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture); }
-        public static string GetString(string key, string def = "") { return Get(key, 's') ?? def; }
         public static void SetInt(string key, int value) { Store[key] = ('i', value.ToString()); }
         public static void SetFloat(string key, float value) { Store[key] = ('f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Store[key] = ('s', value); }
-        public static bool HasKey(string key) { return Store.ContainsKey(key); }
-        public static void DeleteKey(string key) { Store.Remove(key); }
         public static void DeleteAll() { Store.Clear(); }
         public static void Save()
         {
@@ -70,14 +67,13 @@ namespace UnityEngine
         /// <summary>A setting: $UNITY_OFFLINE=1 makes the device offline.</summary>
         public static NetworkReachability internetReachability = Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
         public static bool isMobilePlatform = true;
-        public static readonly List<string> OpenedURLs = new List<string>();
         public static bool QuitRequested;
         internal static bool Offline { get { return Environment.GetEnvironmentVariable("UNITY_OFFLINE") == "1"; } }
 
         public static void LoadLevel(int index) { Engine.pendingScene = index; }
-        public static void OpenURL(string url) { OpenedURLs.Add(url); Engine.Report("url " + url); }
+        public static void OpenURL(string url) { Engine.Report("url " + url); }
         public static void Quit() { QuitRequested = true; PlayerPrefs.Save(); Engine.Report("quit"); }
-        internal static void Reset() { OpenedURLs.Clear(); QuitRequested = false; }
+        internal static void Reset() { QuitRequested = false; }
     }
 
     public class AsyncOperation
@@ -127,9 +123,8 @@ namespace UnityEngine
         public static ShadowQuality shadows = ShadowQuality.All;
         public static AnisotropicFiltering anisotropicFiltering;
         public static int vSyncCount;
-        public static int level;
-        public static void SetQualityLevel(int index) { level = index; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+        public static void SetQualityLevel(int index) { }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
     }
 
     public static class Debug
