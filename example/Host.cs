@@ -14,7 +14,7 @@ namespace Example
         public const string Help = @"commands:
   run N                      run N frames (1/60 s each)
   press SCRIPT METHOD [ARG]  call a public handler of a script in the scene, as a button's onClick does, whatever its state
-  click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners; refused while disabled)
+  click SCRIPT FIELD         click the Button held in a script's field (runs its onClick listeners; refused while disabled or its canvas's raycaster is off)
   click NAME                 click the Button of the object NAME (a race of the menu's list: RACE_0 .. RACE_9)
   touch NAME [CAR]           the player's car (or the car CAR, such as AI_1) enters the trigger NAME (OnTriggerEnter)
   hit NAME [CAR]             the player's car (or the car CAR) collides with the object NAME (OnCollisionEnter)
@@ -72,7 +72,9 @@ namespace Example
                 case "click":
                     {
                         var button = a.Length > 2 ? (Button)Field(Script(a[1]), a[2]) : Named(a[1]).GetComponent<Button>();
-                        if (!button.interactable || !button.enabled || !button.gameObject.activeInHierarchy) { output.Add("refused: " + button.name + " is disabled"); break; }
+                        bool blocked = false;
+                        for (var t = button.transform; t != null; t = t.parent) blocked |= t.GetComponent<GraphicRaycaster>()?.enabled == false;
+                        if (!button.interactable || !button.enabled || !button.gameObject.activeInHierarchy || blocked) { output.Add("refused: " + button.name + " is disabled"); break; }
                         button.onClick.Invoke();
                         Engine.EndOfFrame();
                         break;

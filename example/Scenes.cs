@@ -63,7 +63,7 @@ namespace Example
             if (t.IsArray)
             {
                 var e = t.GetElementType();
-                int n = Lengths.TryGetValue(name, out var l) ? l : 10;
+                int n = Lengths.TryGetValue(name, out var l) || Lengths.TryGetValue(name.Split('_').Last(), out l) ? l : 10;
                 var arr = Array.CreateInstance(e, n);
                 for (int i = 0; i < n; i++) arr.SetValue(Placeholder(e, name + "_" + i, parent), i);
                 return arr;
@@ -110,7 +110,8 @@ namespace Example
             var menu = Add<MENU_MANAGER>("MENU_MANAGER", m =>
             {
                 m.CANVAS = Blank("CANVAS");
-                m.ONLINE_BUTTON = Blank("ONLINE_BUTTON").GetComponent<Button>();
+                m.transform.SetParent(m.CANVAS.transform, false);
+                m.ONLINE_BUTTON = Child(Blank("ONLINE_BUTTON"), m.transform).GetComponent<Button>();
                 m.ONLINE_BUTTON.gameObject.AddComponent<INTERNTER_CHECK>().IS_BUTTON = true;
             });
             menu.FREERACE_BUTTON.onClick.AddListener(menu.LOAD_GARAGE);
@@ -120,10 +121,10 @@ namespace Example
             menu.MAIN_TUT_BTN.GetComponent<Button>().interactable = false;
             menu.CLOS_SYB.SetActive(true);
             menu._SYB.interactable = false;
-            Add<OPTIONS_MANAGER>("OPTIONS_MANAGER");
+            Child(Add<OPTIONS_MANAGER>("OPTIONS_MANAGER").gameObject, menu.CANVAS.transform);
             foreach (var (rus, eng) in new[] { ("Карьера", "Career"), ("Гараж", "Garage"), ("Настройки", "Options") })
             {
-                var label = Blank("LANG_" + eng.ToUpper());
+                var label = Child(Blank("LANG_" + eng.ToUpper()), menu.CANVAS.transform);
                 var lang = label.AddComponent<LANG_CHANGE>();
                 lang.RUS = rus; lang.ENG = eng;
             }

@@ -44,6 +44,7 @@ namespace Game.Tests
             FinishRace0(true);
             Assert.Contains("scene 0 loaded", Do("press RACING_MANAGMENT CLOSE_FINISH", "run 30"));
             Assert.InRange(RACING_MANAGMENT.PLAYER_MONEY_ADD, 1, 999);
+            Assert.StartsWith("refused", Do("click RACE_1"));
             Do("run 200");
             Assert.Equal(1100, I("MONEY"));
             Assert.Equal("1100 $", M.PLAYER_MONEY.text);
@@ -60,6 +61,7 @@ namespace Game.Tests
             Assert.False(On(M.LEVEL_UP_UI2));
             Assert.Equal(4100, I("MONEY"));
             Assert.Equal(155, I("GRAY_DET"));
+            Assert.DoesNotContain("refused", Do("click RACE_1"));
         }
 
         [Fact]
