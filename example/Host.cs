@@ -150,14 +150,16 @@ namespace Example
             return Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? throw new ArgumentException("no active object " + name);
         }
 
-        /// <summary>The player's collider: "COLLIDER(Clone)", layer 9, tag "Player", on the player's car where there is one.</summary>
+        /// <summary>The player's collider: "COLLIDER(Clone)", layer 9, tag "Player", on the player's car where there is one;
+        /// without a car it lasts the one frame, so that it never stands in for the car.</summary>
         Collider PlayerCollider()
         {
             if (collider == null)
             {
-                collider = new GameObject("COLLIDER(Clone)", typeof(BoxCollider)) { layer = 9, tag = "Player" };
                 var car = GameObject.FindGameObjectWithTag("Player");
+                collider = new GameObject("COLLIDER(Clone)", typeof(BoxCollider)) { layer = 9, tag = "Player" };
                 if (car != null) collider.transform.SetParent(car.transform, false);
+                else UnityEngine.Object.Destroy(collider);
             }
             return collider.GetComponent<Collider>();
         }

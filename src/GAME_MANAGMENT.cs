@@ -1278,7 +1278,7 @@ if (upd_sky_timer < 2.0f) {
                NIGHT = false;
 
 
-               
+                SKY.GetComponent<TOD_Sky>().Cycle.Hour = Random.Range(12, 14);
                 SKY.GetComponent<TOD_Sky>().Clouds.Coloring = 1f;
                 SKY.GetComponent<TOD_Sky>().Clouds.Coverage = 1;
                 SKY.GetComponent<TOD_Sky>().Day.ShadowStrength = 1f;

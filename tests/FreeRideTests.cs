@@ -252,6 +252,7 @@ namespace Game.Tests
             FreeRide("ONLINE");
             Assert.True(On(R.START_MULTIPLAYER_UI));
             Assert.True(GameObject.FindGameObjectWithTag("Player") == null);
+            Do("touch FUEL_STATION", "run 1");
             Do("press RACING_MANAGMENT PLUS_MAX_PLAYERS");
             Assert.Equal("4", R.MAXIMUM_PLAYERS.text);
             Do("press RACING_MANAGMENT MINIS_MAX_PLAYERS", "press RACING_MANAGMENT PLUS_MIN_PLAYERS", "press RACING_MANAGMENT PLUS_MIN_PLAYERS", "press RACING_MANAGMENT PLUS_MIN_PLAYERS");
@@ -265,6 +266,7 @@ namespace Game.Tests
             Assert.True(R.START_SEARCH.interactable);
             Do("online on", "click RACING_MANAGMENT START_SEARCH", "run 1");
             Assert.Equal("CAR_0(Clone)", MULTIPLAYER.CAR.name);
+            Assert.Equal(MULTIPLAYER.CAR, GameObject.FindGameObjectWithTag("Player"));
             Do("press RACING_MANAGMENT START_RACE", "run 100");
             Assert.True(RACING_MANAGMENT.CAR_START);
             Assert.Equal(10, Engine.Objects.Count(g => g.name == "GIFT(Clone)"));

@@ -79,8 +79,11 @@ namespace Game.Tests
         [Fact]
         public void RefuelForAdsAndClosing()
         {
-            Returning(("CAR_0", 1), ("BENZIN", 0.1f));
-            Do("run 1", "press MENU_MANAGER CONTINUE", "press MENU_MANAGER START_RACE", "press MENU_MANAGER CLOSE_BENZ_UI");
+            Returning(("CAR_0", 1), ("BENZIN", 0.1f), ("MONEY", 300));
+            Do("run 1", "press MENU_MANAGER CONTINUE", "press MENU_MANAGER START_RACE", "press MENU_MANAGER BENZ_FOR_MONEY");
+            Assert.True(On(M.NEED_BENZ_UI));
+            Assert.Equal(300, I("MONEY"));
+            Do("press MENU_MANAGER CLOSE_BENZ_UI");
             Assert.False(On(M.NEED_BENZ_UI));
             Assert.Equal(0.1f, F("BENZIN"), 3);
             Do("press MENU_MANAGER START_RACE", "press MENU_MANAGER BENZ_FOR_ADS", "run 120");

@@ -26,7 +26,11 @@ namespace Game.Tests
             Assert.False(M.CASE_OPEN_BTN.interactable);
             Do("press MENU_MANAGER SELECT_CASE 2");
             Assert.True(M.CASE_OPEN_BTN.interactable);
-            Do("press MENU_MANAGER SELECT_CASE 1", "press MENU_MANAGER OPEN_CASE");
+            Do("press MENU_MANAGER SELECT_CASE 4");
+            Assert.False(M.CASE_OPEN_BTN.interactable);
+            Do("press MENU_MANAGER SELECT_CASE 1", "press MENU_MANAGER SELECT_CASE 1");
+            Assert.Equal(1, I("FREE_CASES"));
+            Do("press MENU_MANAGER OPEN_CASE");
             Assert.Equal(0, I("FREE_CASES"));
             Assert.True(On(M.OPEN_CASE_OBJ));
             Assert.True(RACING_MANAGMENT.PLAYER_MONEY_ADD >= 100);
@@ -60,7 +64,7 @@ namespace Game.Tests
             Do("press MENU_MANAGER CLOSE_LEVEL_UP2", "run 260");
             Assert.False(On(M.LEVEL_UP_UI2));
             Assert.Equal(4100, I("MONEY"));
-            Assert.Equal(155, I("GRAY_DET"));
+            Assert.Equal(20, I("GRAY_DET"));
             Assert.DoesNotContain("refused", Do("click RACE_1"));
         }
 

@@ -269,7 +269,7 @@ namespace Game.Tests
             Assert.Equal(1, I("STARS"));
             Assert.Equal("+ 2000 $", R.FINISH_MONEY_WIN.text);
             Do("press RACING_MANAGMENT GET_BONUS");
-            Assert.Equal("2333 $", R.BONUS_NEW_MONEY.text);
+            Assert.Equal("2666 $", R.BONUS_NEW_MONEY.text);
             Do("press RACING_MANAGMENT CANCEL_BONUS");
             Assert.False(On(R.BONUS_15x_UI));
             Assert.Contains("scene 0 loaded", Do("press RACING_MANAGMENT CLOSE_FINISH"));
@@ -285,7 +285,7 @@ namespace Game.Tests
             Bet();
             FinishRace0(true);
             Do("press RACING_MANAGMENT ACCEPT_BONUS");
-            Assert.Equal(2333, RACING_MANAGMENT.PLAYER_MONEY_ADD);
+            Assert.Equal(2666, RACING_MANAGMENT.PLAYER_MONEY_ADD);
             Restart();
             Race(0);
             Assert.Contains("scene 1 loaded", Do("press RACING_MANAGMENT RESTART", "run 1"));

@@ -1241,7 +1241,7 @@ PlayerPrefs.Save();
 
 Camera.main.GetComponent<FxPro>().enabled = true;
 Camera.main.GetComponent<FxPro>().BloomEnabled = true;
-Camera.main.GetComponent<FxPro>().FilmGrainIntensity = 0f;
+Camera.main.GetComponent<FxPro>().LensDirtIntensity = 0f;
 
 if (PlayerPrefs.GetInt("COLOR_FX") == 1)
 {
@@ -1263,13 +1263,13 @@ PlayerPrefs.Save();
 
 Camera.main.GetComponent<FxPro>().BloomEnabled = false;
 
+Camera.main.GetComponent<FxPro>().enabled = false;
+Camera.main.GetComponent<FxPro>().enabled = true;
+
 if (PlayerPrefs.GetInt("COLOR_FX") == 0 & PlayerPrefs.GetInt("NOISE_FX") == 0)
 {
 Camera.main.GetComponent<FxPro>().enabled = false;
 }
-
-Camera.main.GetComponent<FxPro>().enabled = false;
-Camera.main.GetComponent<FxPro>().enabled = true;
 
 Start();
 } 

@@ -19,7 +19,7 @@ public class INTERNTER_CHECK : MonoBehaviour {
 				else gameObject.SetActive(false);
 			}
 		}
-		if(MENU_MANAGER.MULTIPLAYER_MODE){
+		if(IS_BUTTON && MENU_MANAGER.MULTIPLAYER_MODE){
 			gameObject.GetComponent<UnityEngine.UI.Button>().interactable = false;
 		}
 	}

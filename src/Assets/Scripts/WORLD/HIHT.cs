@@ -4,7 +4,7 @@ public class HIHT : MonoBehaviour {
 	private int RND;
 	// Use this for initialization
 	void Start () {
-		RND = Random.Range (0, 27);
+		RND = Random.Range (0, 28);
 		if (RND == 0){
 			if (MENU_MANAGER.LANGUAGE == 0) GetComponent<UnityEngine.UI.Text>().text = "Чтобы войти  в крутой поворот на высокой скорости используйте ручной тормоз!";
 			else GetComponent<UnityEngine.UI.Text>().text = "To enter a sharp turn at high speed, use the handbrake!";
@@ -85,7 +85,7 @@ public class HIHT : MonoBehaviour {
 			if (MENU_MANAGER.LANGUAGE == 0) GetComponent<UnityEngine.UI.Text>().text = "В свободном мире при нарушении скорости полиция попытается задержать вас!";
 			else GetComponent<UnityEngine.UI.Text>().text = "In the free race violation of the speed the police try to detain you!";
 		}
-		if (RND == 19){
+		if (RND == 27){
 			if (MENU_MANAGER.LANGUAGE == 0) GetComponent<UnityEngine.UI.Text>().text = "Вы можете выбрать свой любимый стиль музыки в настройках игры!";
 			else GetComponent<UnityEngine.UI.Text>().text = "You can choose your favorite music style in the game settings!";
 		}

@@ -109,7 +109,7 @@ public class POLICE_AI : MonoBehaviour {
                 }
             }
 
-            if (Time.frameCount % 50 == 0)
+            if (Time.frameCount % 50 == 0 || distance == 0)
             {
                 distance = Vector3.Distance(Camera.main.transform.position, transform.position);
             }

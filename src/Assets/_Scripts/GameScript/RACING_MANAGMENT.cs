@@ -297,7 +297,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
     public void RANDOM_POSITION_SUMMER()
     {
-        int rnd = Random.Range(0, 10);
+        int rnd = Random.Range(0, 11);
         if(rnd==0)
         {
             RACE_DATA.CAR_POSITION = new Vector3(1745.865f, 21.09f, 109.847f);
@@ -357,7 +357,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
     public void RANDOM_POSITION_DESERT()
     {
-        int rnd = Random.Range(0, 10);
+        int rnd = Random.Range(0, 11);
         if(rnd==0)
         {
             RACE_DATA.CAR_POSITION = new Vector3(1872.353f, -5.08f, 1404.439f);
@@ -417,7 +417,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
     public void RANDOM_POSITION_SNOW()
     {
-        int rnd = Random.Range(0, 13);
+        int rnd = Random.Range(0, 14);
         if(rnd==0)
         {
             RACE_DATA.CAR_POSITION = new Vector3(324.98f, 114.08f, 1451.49f);
@@ -1501,7 +1501,7 @@ public class RACING_MANAGMENT : MonoBehaviour
         if(STAVKA_ACCEPT_INT>0)
         {
             BONUS_OLD_MONEY.text = ""+(RACE_PREFAB.MONEY_+STAVKA_ACCEPT_INT*1 )+" $";
-            BONUS_NEW_MONEY.text = ""+Mathf.Round(RACE_PREFAB.MONEY_+STAVKA_ACCEPT_INT*1000/750)+" $";
+            BONUS_NEW_MONEY.text = ""+Mathf.Round((RACE_PREFAB.MONEY_+STAVKA_ACCEPT_INT)*1000/750)+" $";
         }else
         {
             BONUS_OLD_MONEY.text = ""+(RACE_PREFAB.MONEY_)+" $";
@@ -1526,7 +1526,7 @@ public class RACING_MANAGMENT : MonoBehaviour
 
         if(STAVKA_ACCEPT_INT>0)
         {
-            RACE_PREFAB.MONEY_ = Mathf.RoundToInt(RACE_PREFAB.MONEY_+STAVKA_ACCEPT_INT*1000/750);
+            RACE_PREFAB.MONEY_ = Mathf.RoundToInt((RACE_PREFAB.MONEY_+STAVKA_ACCEPT_INT)*1000/750);
         }else
         {
             RACE_PREFAB.MONEY_ = Mathf.RoundToInt(RACE_PREFAB.MONEY_*1000/750);
@@ -1959,7 +1959,7 @@ public class RACING_MANAGMENT : MonoBehaviour
         STAV_ = STAV_-250;
         if(STAV_<0)
         {
-            STAV_ = 2500;
+            STAV_ = 2000;
         }
         if(STAV_>PlayerPrefs.GetInt("MONEY")||STAV_==0)
         {

@@ -226,6 +226,11 @@ public class MENU_MANAGER : MonoBehaviour
 
   public void QUIT_ONLINE()
   {
+    if (MENU_MANAGER.MULTIPLAYER_MODE)
+    {
+      this.FREE_LOC1.transform.Translate((Vector3) (Vector2.left * 150f));
+      this.FREE_LOC2.transform.Translate((Vector3) (Vector2.right * 150f));
+    }
     MENU_MANAGER.MULTIPLAYER_MODE = false;
     this.MENU_UI.SetActive(true);
   }
@@ -416,6 +421,8 @@ public class MENU_MANAGER : MonoBehaviour
     if (this.SEL_CASE == 1)
     {
       Social.ReportProgress("ACHIEVEMENT_ID_CASE_1", 100.0, (System.Action<bool>) (success => { }));
+      PlayerPrefs.SetInt("FREE_CASES", PlayerPrefs.GetInt("FREE_CASES") - 1);
+      PlayerPrefs.Save();
       int Min = UnityEngine.Random.Range(1, 5);
       this.CASE_DET_IMG.color = new Color(0.5f, 0.5f, 0.5f, 1f);
       int num1 = UnityEngine.Random.Range(1, 30) * 100 / Min;
@@ -546,10 +553,11 @@ public class MENU_MANAGER : MonoBehaviour
   {
     this.SEL_CASE = CASE;
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
+    this.CASE_OPEN_BTN.interactable = false;
+    this.CASE_OPEN_TXT.color = new Color(1f, 1f, 1f, 0.5f);
+    this.CASE_OPEN_FX.SetActive(false);
     if (this.SEL_CASE == 1 && PlayerPrefs.GetInt("FREE_CASES") > 0)
     {
-      PlayerPrefs.SetInt("FREE_CASES", PlayerPrefs.GetInt("FREE_CASES") - 1);
-      PlayerPrefs.Save();
       this.CASE_OPEN_BTN.interactable = true;
       this.CASE_OPEN_TXT.color = new Color(0.2f, 1f, 0.0f, 1f);
       this.CASE_OPEN_FX.SetActive(true);
@@ -1293,7 +1301,7 @@ public class MENU_MANAGER : MonoBehaviour
       PlayerPrefs.SetInt("HOUR", hour);
       PlayerPrefs.Save();
     }
-    if ((double) this.BENZIN_FILL < 0.20000000298023224)
+    if ((double) PlayerPrefs.GetFloat("BENZIN") < 0.20000000298023224)
       this.BENZ_IMG.color = new Color(0.5f, 0.0f, 0.0f, 0.4f);
     else
       this.BENZ_IMG.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
@@ -1788,7 +1796,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void BENZ_FOR_MONEY()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    if (this.PLAYER_MONEY_ <= 0)
+    if (this.PLAYER_MONEY_ < (PlayerPrefs.GetInt("LEVEL") != 0 ? PlayerPrefs.GetInt("LEVEL") * 500 : 500))
       return;
     ((Behaviour) this.CANVAS.GetComponent<AudioSource>()).enabled = true;
     this.CANVAS.GetComponent<AudioSource>().Play();
@@ -2243,7 +2251,7 @@ public class MENU_MANAGER : MonoBehaviour
     PlayerPrefs.SetFloat("BENZIN", 1f);
     this.BENZIN_FILL_IMG.fillAmount = this.BENZIN_FILL;
     this.UPD_PLAYER_DAT = true;
-    PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + 50 * PlayerPrefs.GetInt("LEVEL"));
+    PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + 50 * PlayerPrefs.GetInt("LEVEL") / 10);
     PlayerPrefs.Save();
   }
 
