@@ -1,39 +1,5 @@
 using UnityEngine;
 
-public class FINISH : MonoBehaviour {
-	public static bool FINISH_;
-
-	void OnTriggerEnter (Collider car2) {
-		if (car2.gameObject.layer == 9 && !FINISH_ && RACING_MANAGMENT.CLASSIC_CHEKPOINT > 2) {
-			FINISH_ = true;
-		}
-	}
-}
-public class FUEL_PICKUP : MonoBehaviour {
-	public GameObject OBJ;
-
-	// Use this for initialization
-	void Start () {
-		if(!MENU_MANAGER.FREE_MODE_RIDE)Destroy(gameObject);
-		
-	}
-
-	
-	void OnTriggerEnter (Collider car2) {
-		if (car2.gameObject.name  == "COLLIDER(Clone)") {
-			OBJ.SetActive(false);
-			EVENTS_MANAGMENT.FUEL_PICKUP= true;
-			
-		}
-	}
-
-	void OnTriggerExit (Collider car2) {
-		if (car2.gameObject.name  == "COLLIDER(Clone)") {
-			OBJ.SetActive(true);
-			
-		}
-	}
-}
 public class FX_MANAGMENT : MonoBehaviour {
 
 	public GameObject CAMERA, DIRT_FX,RAIN_FX, POLICE_FX;
