@@ -1,12 +1,9 @@
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.Multiplayer;
-using GooglePlayGames.BasicApi.SavedGame;
-using GooglePlayGames.OurUtils;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -122,7 +119,7 @@ public class MENU_MANAGER : MonoBehaviour
   public Image RACE_BUTTON_IMG;
   public Text RACE_BUTTON_TEXT;
   public GameObject RACE_BUTTON_FX;
-  private int moneiy;
+  private int season_money;
   public Button FREERACE_BUTTON;
   public Image FREERACE_BUTTON_IMG;
   public Text FREERACE_BUTTON_TEXT;
@@ -188,8 +185,8 @@ public class MENU_MANAGER : MonoBehaviour
   public GameObject LANG_RUS_;
   public GameObject LANG_ENG_;
   public GameObject MAIN_TUT_BTN;
-  private int k;
-  private int l;
+  private int language_chosen;
+  private int control_chosen;
   private bool SPSR_GAME;
   public static int LANGUAGE;
   private int S1_;
@@ -228,8 +225,8 @@ public class MENU_MANAGER : MonoBehaviour
   {
     if (MENU_MANAGER.MULTIPLAYER_MODE)
     {
-      this.FREE_LOC1.transform.Translate((Vector3) (Vector2.left * 150f));
-      this.FREE_LOC2.transform.Translate((Vector3) (Vector2.right * 150f));
+      this.FREE_LOC1.transform.Translate(Vector2.left * 150f);
+      this.FREE_LOC2.transform.Translate(Vector2.right * 150f);
     }
     MENU_MANAGER.MULTIPLAYER_MODE = false;
     this.MENU_UI.SetActive(true);
@@ -243,8 +240,8 @@ public class MENU_MANAGER : MonoBehaviour
     this.LANG_ENG_.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.4f);
     PlayerPrefs.SetInt("LANGUAGE", 0);
     PlayerPrefs.Save();
-    this.k = 1;
-    if (this.k != 1 || this.l != 1)
+    this.language_chosen = 1;
+    if (this.language_chosen != 1 || this.control_chosen != 1)
       return;
     this.MAIN_TUT_BTN.GetComponent<Button>().interactable = true;
   }
@@ -257,8 +254,8 @@ public class MENU_MANAGER : MonoBehaviour
     this.LANG_RUS_.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.4f);
     PlayerPrefs.SetInt("LANGUAGE", 1);
     PlayerPrefs.Save();
-    this.k = 1;
-    if (this.k != 1 || this.l != 1)
+    this.language_chosen = 1;
+    if (this.language_chosen != 1 || this.control_chosen != 1)
       return;
     this.MAIN_TUT_BTN.GetComponent<Button>().interactable = true;
   }
@@ -266,8 +263,8 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_ARROW()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.l = 1;
-    if (this.k == 1 && this.l == 1)
+    this.control_chosen = 1;
+    if (this.language_chosen == 1 && this.control_chosen == 1)
       this.MAIN_TUT_BTN.GetComponent<Button>().interactable = true;
     this.CONTROL_ARROW2.GetComponent<Image>().color = new Color(0.7f, 1f, 0.0f, 1f);
     this.CONTROL_ARROW.GetComponent<Image>().color = new Color(0.7f, 1f, 0.0f, 1f);
@@ -286,8 +283,8 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_WHEEL()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.l = 1;
-    if (this.k == 1 && this.l == 1)
+    this.control_chosen = 1;
+    if (this.language_chosen == 1 && this.control_chosen == 1)
       this.MAIN_TUT_BTN.GetComponent<Button>().interactable = true;
     this.CONTROL_ARROW2.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.CONTROL_ARROW.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
@@ -306,8 +303,8 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_ACS()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.l = 1;
-    if (this.k == 1 && this.l == 1)
+    this.control_chosen = 1;
+    if (this.language_chosen == 1 && this.control_chosen == 1)
       this.MAIN_TUT_BTN.GetComponent<Button>().interactable = true;
     this.CONTROL_ARROW2.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.CONTROL_ARROW.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
@@ -420,129 +417,125 @@ public class MENU_MANAGER : MonoBehaviour
     this.OPEN_CASE_OBJ.SetActive(true);
     if (this.SEL_CASE == 1)
     {
-      Social.ReportProgress("ACHIEVEMENT_ID_CASE_1", 100.0, (System.Action<bool>) (success => { }));
+      Social.ReportProgress("ACHIEVEMENT_ID_CASE_1", 100.0, success => { });
       PlayerPrefs.SetInt("FREE_CASES", PlayerPrefs.GetInt("FREE_CASES") - 1);
       PlayerPrefs.Save();
-      int Min = UnityEngine.Random.Range(1, 5);
+      int divisor = UnityEngine.Random.Range(1, 5);
       this.CASE_DET_IMG.color = new Color(0.5f, 0.5f, 0.5f, 1f);
-      int num1 = UnityEngine.Random.Range(1, 30) * 100 / Min;
-      int num2 = UnityEngine.Random.Range(1, 30) / Min;
-      float num3 = 0.01f;
-      if (num2 < 1)
-        num2 = 1;
-      if (num1 < 100)
-        num1 = 100;
+      int money = UnityEngine.Random.Range(1, 30) * 100 / divisor;
+      int details = UnityEngine.Random.Range(1, 30) / divisor;
+      if (details < 1)
+        details = 1;
+      if (money < 100)
+        money = 100;
       if (MENU_MANAGER.LANGUAGE == 0)
       {
-        this.CASE_MONEY.text = "+" + (object) num1 + " $";
-        this.CASE_DET.text = "+" + (object) num2 + " ДЕТ";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " ДЕТ";
         this.CASE_XP.text = "+ 1% ОП";
       }
       else
       {
-        this.CASE_MONEY.text = "+" + (object) num1 + " $";
-        this.CASE_DET.text = "+" + (object) num2 + " DET";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " DET";
         this.CASE_XP.text = "+ 1% XP";
       }
-      RACING_MANAGMENT.PLAYER_MONEY_ADD = num1;
-      RACING_MANAGMENT.PLAYER_XP_ADD = num3;
-      PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + num2);
+      RACING_MANAGMENT.PLAYER_MONEY_ADD = money;
+      RACING_MANAGMENT.PLAYER_XP_ADD = 0.01f;
+      PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + details);
     }
     if (this.SEL_CASE == 2)
     {
-      Social.ReportProgress("ACHIEVEMENT_ID_CASE_2", 100.0, (System.Action<bool>) (success => { }));
-      int Min = UnityEngine.Random.Range(1, 6);
+      Social.ReportProgress("ACHIEVEMENT_ID_CASE_2", 100.0, success => { });
+      int divisor = UnityEngine.Random.Range(1, 6);
       PlayerPrefs.SetInt("MONEY", PlayerPrefs.GetInt("MONEY") - 2500);
       PlayerPrefs.Save();
       this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
-      this.PLAYER_MONEY.text = string.Empty + (object) this.PLAYER_MONEY_ + " $";
+      this.PLAYER_MONEY.text = string.Empty + this.PLAYER_MONEY_ + " $";
       this.CASE_DET_IMG.color = new Color(0.5f, 0.5f, 0.5f, 1f);
-      int num4 = UnityEngine.Random.Range(5, 50) * 100 / Min;
-      int num5 = UnityEngine.Random.Range(1, 50) / Min;
-      float num6 = 0.02f;
-      if (num5 < 1)
-        num5 = 1;
-      if (num4 < 500)
-        num4 = 500;
+      int money = UnityEngine.Random.Range(5, 50) * 100 / divisor;
+      int details = UnityEngine.Random.Range(1, 50) / divisor;
+      if (details < 1)
+        details = 1;
+      if (money < 500)
+        money = 500;
       if (MENU_MANAGER.LANGUAGE == 0)
       {
-        this.CASE_MONEY.text = "+" + (object) num4 + " $";
-        this.CASE_DET.text = "+" + (object) num5 + " ДЕТ";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " ДЕТ";
         this.CASE_XP.text = "+ 2% ОП";
       }
       else
       {
-        this.CASE_MONEY.text = "+" + (object) num4 + " $";
-        this.CASE_DET.text = "+" + (object) num5 + " DET";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " DET";
         this.CASE_XP.text = "+ 2% XP";
       }
-      RACING_MANAGMENT.PLAYER_MONEY_ADD = num4;
-      RACING_MANAGMENT.PLAYER_XP_ADD = num6;
-      PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + num5);
+      RACING_MANAGMENT.PLAYER_MONEY_ADD = money;
+      RACING_MANAGMENT.PLAYER_XP_ADD = 0.02f;
+      PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + details);
     }
     if (this.SEL_CASE == 3)
     {
-      Social.ReportProgress("ACHIEVEMENT_ID_CASE_3", 100.0, (System.Action<bool>) (success => { }));
-      int Min = UnityEngine.Random.Range(1, 5);
+      Social.ReportProgress("ACHIEVEMENT_ID_CASE_3", 100.0, success => { });
+      int divisor = UnityEngine.Random.Range(1, 5);
       PlayerPrefs.SetInt("MONEY", PlayerPrefs.GetInt("MONEY") - 7500);
       PlayerPrefs.Save();
       this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
-      this.PLAYER_MONEY.text = string.Empty + (object) this.PLAYER_MONEY_ + " $";
+      this.PLAYER_MONEY.text = string.Empty + this.PLAYER_MONEY_ + " $";
       this.CASE_DET_IMG.color = new Color(0.8f, 0.8f, 0.8f, 1f);
-      int num7 = UnityEngine.Random.Range(10, 100) * 100 / Min;
-      int num8 = UnityEngine.Random.Range(1, 25) / Min;
-      float num9 = 0.05f;
-      if (num8 < 1)
-        num8 = 1;
-      if (num7 < 1000)
-        num7 = 1000;
+      int money = UnityEngine.Random.Range(10, 100) * 100 / divisor;
+      int details = UnityEngine.Random.Range(1, 25) / divisor;
+      if (details < 1)
+        details = 1;
+      if (money < 1000)
+        money = 1000;
       if (MENU_MANAGER.LANGUAGE == 0)
       {
-        this.CASE_MONEY.text = "+" + (object) num7 + " $";
-        this.CASE_DET.text = "+" + (object) num8 + " ДЕТ";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " ДЕТ";
         this.CASE_XP.text = "+ 5% ОП";
       }
       else
       {
-        this.CASE_MONEY.text = "+" + (object) num7 + " $";
-        this.CASE_DET.text = "+" + (object) num8 + " DET";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " DET";
         this.CASE_XP.text = "+ 5% XP";
       }
-      RACING_MANAGMENT.PLAYER_MONEY_ADD = num7;
-      RACING_MANAGMENT.PLAYER_XP_ADD = num9;
-      PlayerPrefs.SetInt("SILVER_DET", PlayerPrefs.GetInt("SILVER_DET") + num8);
+      RACING_MANAGMENT.PLAYER_MONEY_ADD = money;
+      RACING_MANAGMENT.PLAYER_XP_ADD = 0.05f;
+      PlayerPrefs.SetInt("SILVER_DET", PlayerPrefs.GetInt("SILVER_DET") + details);
     }
     if (this.SEL_CASE == 4)
     {
-      Social.ReportProgress("ACHIEVEMENT_ID_CASE_4", 100.0, (System.Action<bool>) (success => { }));
-      int Min = UnityEngine.Random.Range(1, 4);
+      Social.ReportProgress("ACHIEVEMENT_ID_CASE_4", 100.0, success => { });
+      int divisor = UnityEngine.Random.Range(1, 4);
       PlayerPrefs.SetInt("MONEY", PlayerPrefs.GetInt("MONEY") - 15000);
       PlayerPrefs.Save();
       this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
-      this.PLAYER_MONEY.text = string.Empty + (object) this.PLAYER_MONEY_ + " $";
+      this.PLAYER_MONEY.text = string.Empty + this.PLAYER_MONEY_ + " $";
       this.CASE_DET_IMG.color = new Color(1f, 0.7f, 0.0f, 1f);
-      int num10 = UnityEngine.Random.Range(25, 200) * 100 / Min;
-      int num11 = UnityEngine.Random.Range(1, 15) / Min;
-      float num12 = 0.1f;
-      if (num11 < 1)
-        num11 = 1;
-      if (num10 < 2500)
-        num10 = 2500;
+      int money = UnityEngine.Random.Range(25, 200) * 100 / divisor;
+      int details = UnityEngine.Random.Range(1, 15) / divisor;
+      if (details < 1)
+        details = 1;
+      if (money < 2500)
+        money = 2500;
       if (MENU_MANAGER.LANGUAGE == 0)
       {
-        this.CASE_MONEY.text = "+" + (object) num10 + " $";
-        this.CASE_DET.text = "+" + (object) num11 + " ДЕТ";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " ДЕТ";
         this.CASE_XP.text = "+ 10% ОП";
       }
       else
       {
-        this.CASE_MONEY.text = "+" + (object) num10 + " $";
-        this.CASE_DET.text = "+" + (object) num11 + " DET";
+        this.CASE_MONEY.text = "+" + money + " $";
+        this.CASE_DET.text = "+" + details + " DET";
         this.CASE_XP.text = "+ 10% XP";
       }
-      RACING_MANAGMENT.PLAYER_MONEY_ADD = num10;
-      RACING_MANAGMENT.PLAYER_XP_ADD = num12;
-      PlayerPrefs.SetInt("GOLD_DET", PlayerPrefs.GetInt("GOLD_DET") + num11);
+      RACING_MANAGMENT.PLAYER_MONEY_ADD = money;
+      RACING_MANAGMENT.PLAYER_XP_ADD = 0.1f;
+      PlayerPrefs.SetInt("GOLD_DET", PlayerPrefs.GetInt("GOLD_DET") + details);
     }
     this.BENZIN_FILL = 1f;
     PlayerPrefs.SetFloat("BENZIN", 1f);
@@ -613,7 +606,7 @@ public class MENU_MANAGER : MonoBehaviour
       this.FREE_CASES_.color = new Color(1f, 1f, 1f, 0.5f);
     else
       this.FREE_CASES_.color = new Color(0.2f, 1f, 0.0f, 1f);
-    this.FREE_CASES_.text = string.Empty + (object) PlayerPrefs.GetInt("FREE_CASES");
+    this.FREE_CASES_.text = string.Empty + PlayerPrefs.GetInt("FREE_CASES");
   }
 
   private void DELETE_SAVES()
@@ -641,99 +634,99 @@ public class MENU_MANAGER : MonoBehaviour
     PlayerPrefs.SetInt("TUTORIAL_8", 0);
     PlayerPrefs.SetInt("TUTORIAL_9", 0);
     for (int index = 0; index < 20; ++index)
-      PlayerPrefs.SetInt("CAR_" + (object) index, 0);
+      PlayerPrefs.SetInt("CAR_" + index, 0);
     for (int index = 0; index < 46; ++index)
-      PlayerPrefs.SetInt("RADAR_SPEED" + (object) index + "HIGH", 0);
+      PlayerPrefs.SetInt("RADAR_SPEED" + index + "HIGH", 0);
     for (int index = 0; index < 46; ++index)
-      PlayerPrefs.SetInt("RADAR_SPEED" + (object) index + "MED", 0);
+      PlayerPrefs.SetInt("RADAR_SPEED" + index + "MED", 0);
     for (int index = 0; index < 46; ++index)
-      PlayerPrefs.SetInt("RADAR_SPEED" + (object) index + "SMALL", 0);
+      PlayerPrefs.SetInt("RADAR_SPEED" + index + "SMALL", 0);
     PlayerPrefs.SetInt("CAR_DATA_", 0);
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index + "STAR3", 0);
-      PlayerPrefs.SetInt("SEASON_" + (object) index, 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_" + index, 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_1RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_1RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_1RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_1RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_1RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_1RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_1RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_1RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_2RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_2RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_2RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_2RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_2RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_2RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_2RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_2RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_3RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_3RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_3RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_3RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_3RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_3RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_3RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_3RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_4RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_4RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_4RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_4RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_4RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_4RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_4RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_4RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_5RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_5RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_5RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_5RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_5RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_5RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_5RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_5RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_6RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_6RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_6RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_6RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_6RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_6RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_6RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_6RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_7RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_7RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_7RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_7RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_7RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_7RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_7RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_7RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_0RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_0RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_8RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_8RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_8RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_8RACE_" + (object) index + "STAR3", 0);
-      PlayerPrefs.SetInt("SEASON_" + (object) index, 0);
+      PlayerPrefs.SetInt("SEASON_8RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_8RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_8RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_8RACE_" + index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_" + index, 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_9RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_9RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_9RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_9RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_9RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_9RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_9RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_9RACE_" + index + "STAR3", 0);
     }
     for (int index = 0; index < 12; ++index)
     {
-      PlayerPrefs.SetInt("SEASON_10RACE_" + (object) index, 0);
-      PlayerPrefs.SetInt("SEASON_10RACE_" + (object) index + "STAR1", 0);
-      PlayerPrefs.SetInt("SEASON_10RACE_" + (object) index + "STAR2", 0);
-      PlayerPrefs.SetInt("SEASON_10RACE_" + (object) index + "STAR3", 0);
+      PlayerPrefs.SetInt("SEASON_10RACE_" + index, 0);
+      PlayerPrefs.SetInt("SEASON_10RACE_" + index + "STAR1", 0);
+      PlayerPrefs.SetInt("SEASON_10RACE_" + index + "STAR2", 0);
+      PlayerPrefs.SetInt("SEASON_10RACE_" + index + "STAR3", 0);
     }
     PlayerPrefs.SetInt("SEASONS_COMPLETE", 0);
     PlayerPrefs.Save();
@@ -749,12 +742,12 @@ public class MENU_MANAGER : MonoBehaviour
     ++this.SELECT_SEASON;
     if (this.SELECT_SEASON > 10)
       this.SELECT_SEASON = 0;
-    int num = this.SELECT_SEASON + 1;
+    int season = this.SELECT_SEASON + 1;
     if (MENU_MANAGER.LANGUAGE == 0)
-      this.SEASONS_TEXT.text = "Сезон " + (object) num;
+      this.SEASONS_TEXT.text = "Сезон " + season;
     else
-      this.SEASONS_TEXT.text = "Season " + (object) num;
-    this.SEASONS_FILL.fillAmount = (float) num / 11f;
+      this.SEASONS_TEXT.text = "Season " + season;
+    this.SEASONS_FILL.fillAmount = season / 11f;
     for (int index = 0; index < this.SEASONS_OBJ.Length; ++index)
       this.SEASONS_OBJ[index].SetActive(false);
     for (int index = 0; index < 11; ++index)
@@ -928,12 +921,12 @@ public class MENU_MANAGER : MonoBehaviour
     --this.SELECT_SEASON;
     if (this.SELECT_SEASON < 0)
       this.SELECT_SEASON = 10;
-    int num = this.SELECT_SEASON + 1;
+    int season = this.SELECT_SEASON + 1;
     if (MENU_MANAGER.LANGUAGE == 0)
-      this.SEASONS_TEXT.text = "Сезон " + (object) num;
+      this.SEASONS_TEXT.text = "Сезон " + season;
     else
-      this.SEASONS_TEXT.text = "Season " + (object) num;
-    this.SEASONS_FILL.fillAmount = (float) num / 11f;
+      this.SEASONS_TEXT.text = "Season " + season;
+    this.SEASONS_FILL.fillAmount = season / 11f;
     for (int index = 0; index < 11; ++index)
       this.SEASONS_IMG[index].GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     for (int index = 0; index < this.SEASONS_OBJ.Length; ++index)
@@ -1112,14 +1105,14 @@ public class MENU_MANAGER : MonoBehaviour
     {
       this.add = 1500 + PlayerPrefs.GetInt("LEVEL") / 10;
       RACING_MANAGMENT.PLAYER_MONEY_ADD = this.add;
-      Social.ReportProgress("ACHIEVEMENT_ID_DAY_BONUS", 100.0, (System.Action<bool>) (success => { }));
+      Social.ReportProgress("ACHIEVEMENT_ID_DAY_BONUS", 100.0, success => { });
     }
     else
     {
-      int num = PlayerPrefs.GetInt("LEVEL") + 50;
-      PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + num);
+      int details = PlayerPrefs.GetInt("LEVEL") + 50;
+      PlayerPrefs.SetInt("GRAY_DET", PlayerPrefs.GetInt("GRAY_DET") + details);
       PlayerPrefs.Save();
-      Social.ReportProgress("ACHIEVEMENT_ID_NIGHT_BONUS", 100.0, (System.Action<bool>) (success => { }));
+      Social.ReportProgress("ACHIEVEMENT_ID_NIGHT_BONUS", 100.0, success => { });
     }
     this.UPD_PLAYER_DAT = true;
     PlayerPrefs.SetInt("DAY2", DateTime.Now.Day);
@@ -1138,20 +1131,20 @@ public class MENU_MANAGER : MonoBehaviour
       else
         this.GIFT_UI_TXT.text = "Daily bonus";
       this.GIFT_UI_MONEY.SetActive(true);
-      int num = 1500 + PlayerPrefs.GetInt("LEVEL") / 10;
-      this.GIFT_UI_MONEY_TXT.text = "+" + (object) num + " $";
+      int money = 1500 + PlayerPrefs.GetInt("LEVEL") / 10;
+      this.GIFT_UI_MONEY_TXT.text = "+" + money + " $";
     }
     else
     {
-      int num = PlayerPrefs.GetInt("LEVEL") + 50;
+      int details = PlayerPrefs.GetInt("LEVEL") + 50;
       if (MENU_MANAGER.LANGUAGE == 0)
       {
-        this.GIFT_UI_DET_TXT.text = "+" + (object) num + " ДЕТ";
+        this.GIFT_UI_DET_TXT.text = "+" + details + " ДЕТ";
         this.GIFT_UI_TXT.text = "Ночной бонус";
       }
       else
       {
-        this.GIFT_UI_DET_TXT.text = "+" + (object) num + " DET";
+        this.GIFT_UI_DET_TXT.text = "+" + details + " DET";
         this.GIFT_UI_TXT.text = "Night bonus";
       }
       this.GIFT_UI_DET.SetActive(true);
@@ -1161,7 +1154,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void APPLY_FX()
   {
     AudioListener.volume = PlayerPrefs.GetFloat("MAIN_VOLUME");
-    if ((UnityEngine.Object) Terrain.activeTerrain != (UnityEngine.Object) null)
+    if (Terrain.activeTerrain != null)
     {
       if (PlayerPrefs.GetInt("GROUND") == 0)
         Terrain.activeTerrain.materialTemplate = this.LOW_TER;
@@ -1186,14 +1179,14 @@ public class MENU_MANAGER : MonoBehaviour
       QualitySettings.shadows = ShadowQuality.Disable;
     if (PlayerPrefs.GetInt("BLOOM_FX") == 1)
     {
-      ((Behaviour) Camera.main.GetComponent<FxPro>()).enabled = true;
+      Camera.main.GetComponent<FxPro>().enabled = true;
       Camera.main.GetComponent<FxPro>().BloomEnabled = true;
     }
     else
       Camera.main.GetComponent<FxPro>().BloomEnabled = false;
     if (PlayerPrefs.GetInt("NOISE_FX") == 1)
     {
-      ((Behaviour) Camera.main.GetComponent<FxPro>()).enabled = true;
+      Camera.main.GetComponent<FxPro>().enabled = true;
       Camera.main.GetComponent<FxPro>().FilmGrainIntensity = 1f;
       Camera.main.GetComponent<FxPro>().FilmGrainTiling = 6.2f;
     }
@@ -1202,7 +1195,7 @@ public class MENU_MANAGER : MonoBehaviour
     if (PlayerPrefs.GetInt("COLOR_FX") == 1)
     {
       Camera.main.GetComponent<FxPro>().LensDirtIntensity = 1f;
-      ((Behaviour) Camera.main.GetComponent<FxPro>()).enabled = true;
+      Camera.main.GetComponent<FxPro>().enabled = true;
       Camera.main.GetComponent<FxPro>().BloomEnabled = false;
       Camera.main.GetComponent<FxPro>().ColorEffectsEnabled = true;
     }
@@ -1211,10 +1204,10 @@ public class MENU_MANAGER : MonoBehaviour
       Camera.main.GetComponent<FxPro>().LensDirtIntensity = 0.0f;
       Camera.main.GetComponent<FxPro>().ColorEffectsEnabled = false;
     }
-    if (!((Behaviour) Camera.main.GetComponent<FxPro>()).enabled)
+    if (!Camera.main.GetComponent<FxPro>().enabled)
       return;
-    ((Behaviour) Camera.main.GetComponent<FxPro>()).enabled = false;
-    ((Behaviour) Camera.main.GetComponent<FxPro>()).enabled = true;
+    Camera.main.GetComponent<FxPro>().enabled = false;
+    Camera.main.GetComponent<FxPro>().enabled = true;
   }
 
   public void OPEN_ACHIV()
@@ -1231,7 +1224,6 @@ public class MENU_MANAGER : MonoBehaviour
 
   private void Start()
   {
-    bool flag = true;
     Screen.sleepTimeout = -1;
     GAME_MANAGMENT.NIGHT = false;
     MENU_MANAGER.FREE_MODE_RIDE = false;
@@ -1279,7 +1271,7 @@ public class MENU_MANAGER : MonoBehaviour
       this.SEASONS_IMG[index].GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.SEASONS_IMG[0].GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.SEASONS_OBJ[0].SetActive(true);
-    if ((double) RACING_MANAGMENT.PLAYER_MONEY_ADD > 0.0 || (double) RACING_MANAGMENT.PLAYER_XP_ADD > 0.0)
+    if (RACING_MANAGMENT.PLAYER_MONEY_ADD > 0 || RACING_MANAGMENT.PLAYER_XP_ADD > 0f)
       this.UPD_PLAYER_DAT = true;
     this.CANVAS.GetComponent<GraphicRaycaster>().enabled = true;
     this.BENZ_IMG.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
@@ -1289,19 +1281,19 @@ public class MENU_MANAGER : MonoBehaviour
     this.RACE_BUTTON_TEXT.color = new Color(0.0f, 0.0f, 0.0f, 1f);
     int hour = DateTime.Now.Hour;
     int day = DateTime.Now.Day;
-    if ((double) PlayerPrefs.GetFloat("BENZIN") < 1.0)
+    if (PlayerPrefs.GetFloat("BENZIN") < 1f)
     {
       if (PlayerPrefs.GetInt("HOUR") != hour)
         PlayerPrefs.SetFloat("BENZIN", PlayerPrefs.GetFloat("BENZIN") + 0.5f);
       if (PlayerPrefs.GetInt("DAY") != day)
         PlayerPrefs.SetFloat("BENZIN", 1f);
-      if ((double) PlayerPrefs.GetFloat("BENZIN") > 1.0)
+      if (PlayerPrefs.GetFloat("BENZIN") > 1f)
         PlayerPrefs.SetFloat("BENZIN", 1f);
       PlayerPrefs.SetInt("DAY", day);
       PlayerPrefs.SetInt("HOUR", hour);
       PlayerPrefs.Save();
     }
-    if ((double) PlayerPrefs.GetFloat("BENZIN") < 0.20000000298023224)
+    if (PlayerPrefs.GetFloat("BENZIN") < 0.2f)
       this.BENZ_IMG.color = new Color(0.5f, 0.0f, 0.0f, 0.4f);
     else
       this.BENZ_IMG.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
@@ -1330,7 +1322,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_0RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_0RACE_" + index) == 1)
             ++this.S1_;
           if (this.S1_ == 10)
           {
@@ -1338,7 +1330,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_0", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_1", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_1", 100.0, success => { });
           }
         }
       }
@@ -1346,7 +1338,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_1RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_1RACE_" + index) == 1)
             ++this.S2_;
           if (this.S2_ == 10)
           {
@@ -1354,7 +1346,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_1", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_2", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_2", 100.0, success => { });
           }
         }
       }
@@ -1362,7 +1354,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_2RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_2RACE_" + index) == 1)
             ++this.S3_;
           if (this.S3_ == 10)
           {
@@ -1370,7 +1362,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_2", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_3", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_3", 100.0, success => { });
           }
         }
       }
@@ -1378,7 +1370,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_3RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_3RACE_" + index) == 1)
             ++this.S4_;
           if (this.S4_ == 10)
           {
@@ -1386,7 +1378,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_3", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_4", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_4", 100.0, success => { });
           }
         }
       }
@@ -1394,7 +1386,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_4RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_4RACE_" + index) == 1)
             ++this.S5_;
           if (this.S5_ == 10)
           {
@@ -1402,7 +1394,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_4", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_5", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_5", 100.0, success => { });
           }
         }
       }
@@ -1410,7 +1402,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_5RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_5RACE_" + index) == 1)
             ++this.S6_;
           if (this.S6_ == 10)
           {
@@ -1418,7 +1410,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_5", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_6", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_6", 100.0, success => { });
           }
         }
       }
@@ -1426,7 +1418,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_6RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_6RACE_" + index) == 1)
             ++this.S7_;
           if (this.S7_ == 10)
           {
@@ -1434,7 +1426,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_6", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_7", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_7", 100.0, success => { });
           }
         }
       }
@@ -1442,7 +1434,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_7RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_7RACE_" + index) == 1)
             ++this.S8_;
           if (this.S8_ == 10)
           {
@@ -1450,7 +1442,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_7", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_8", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_8", 100.0, success => { });
           }
         }
       }
@@ -1458,7 +1450,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_8RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_8RACE_" + index) == 1)
             ++this.S9_;
           if (this.S9_ == 10)
           {
@@ -1466,7 +1458,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_8", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_9", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_9", 100.0, success => { });
           }
         }
       }
@@ -1474,7 +1466,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_9RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_9RACE_" + index) == 1)
             ++this.S10_;
           if (this.S10_ == 10)
           {
@@ -1482,7 +1474,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_9", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_10", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_10", 100.0, success => { });
           }
         }
       }
@@ -1490,7 +1482,7 @@ public class MENU_MANAGER : MonoBehaviour
       {
         for (int index = 0; index < 10; ++index)
         {
-          if (PlayerPrefs.GetInt("SEASON_10RACE_" + (object) index) == 1)
+          if (PlayerPrefs.GetInt("SEASON_10RACE_" + index) == 1)
             ++this.S11_;
           if (this.S11_ == 10)
           {
@@ -1498,7 +1490,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
             PlayerPrefs.SetInt("SEASON_10", 1);
             PlayerPrefs.Save();
-            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_11", 100.0, (System.Action<bool>) (success => { }));
+            Social.ReportProgress("ACHIEVEMENT_ID_SEASON_11", 100.0, success => { });
           }
         }
       }
@@ -1527,13 +1519,13 @@ public class MENU_MANAGER : MonoBehaviour
       this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
       this.PLAYER_XP_ = PlayerPrefs.GetFloat("XP_LEVEL");
       this.PLAYER_LEVEL_ = PlayerPrefs.GetInt("LEVEL");
-      this.STARS_.text = string.Empty + (object) PlayerPrefs.GetInt("STARS");
-      this.PLAYER_MONEY.text = string.Empty + (object) this.PLAYER_MONEY_ + " $";
+      this.STARS_.text = string.Empty + PlayerPrefs.GetInt("STARS");
+      this.PLAYER_MONEY.text = string.Empty + this.PLAYER_MONEY_ + " $";
       this.PLAYER_XP_LEVEL.fillAmount = this.PLAYER_XP_;
       if (MENU_MANAGER.LANGUAGE == 0)
-        this.PLAYER_LEVEL.text = string.Empty + (object) this.PLAYER_LEVEL_ + " Уровень";
+        this.PLAYER_LEVEL.text = string.Empty + this.PLAYER_LEVEL_ + " Уровень";
       else
-        this.PLAYER_LEVEL.text = string.Empty + (object) this.PLAYER_LEVEL_ + " Level";
+        this.PLAYER_LEVEL.text = string.Empty + this.PLAYER_LEVEL_ + " Level";
       this.BENZIN_FILL = PlayerPrefs.GetFloat("BENZIN");
       this.BENZIN_FILL_IMG.fillAmount = this.BENZIN_FILL;
       this.BACKGROUND.SetActive(false);
@@ -1573,13 +1565,13 @@ public class MENU_MANAGER : MonoBehaviour
       PlayerPrefs.SetInt("TUTORIAL_8", 0);
       PlayerPrefs.SetInt("TUTORIAL_9", 0);
       for (int index = 0; index < 20; ++index)
-        PlayerPrefs.SetInt("CAR_" + (object) index, 0);
+        PlayerPrefs.SetInt("CAR_" + index, 0);
       for (int index = 0; index < 46; ++index)
-        PlayerPrefs.SetInt("RADAR_SPEED" + (object) index + "HIGH", 0);
+        PlayerPrefs.SetInt("RADAR_SPEED" + index + "HIGH", 0);
       for (int index = 0; index < 46; ++index)
-        PlayerPrefs.SetInt("RADAR_SPEED" + (object) index + "MED", 0);
+        PlayerPrefs.SetInt("RADAR_SPEED" + index + "MED", 0);
       for (int index = 0; index < 46; ++index)
-        PlayerPrefs.SetInt("RADAR_SPEED" + (object) index + "SMALL", 0);
+        PlayerPrefs.SetInt("RADAR_SPEED" + index + "SMALL", 0);
       PlayerPrefs.SetInt("CAR_DATA_", 0);
       PlayerPrefs.SetInt("SCR_WIDTH", Screen.width);
       PlayerPrefs.SetInt("SCR_HEIGHT", Screen.height);
@@ -1628,7 +1620,7 @@ public class MENU_MANAGER : MonoBehaviour
       this.CONTINUE_TEXT.color = new Color(1f, 1f, 1f, 0.3f);
     }
     Screen.SetResolution(PlayerPrefs.GetInt("SCR_WIDTH") * PlayerPrefs.GetInt("SCREEN_RESOLUTION") / 100, PlayerPrefs.GetInt("SCR_HEIGHT") * PlayerPrefs.GetInt("SCREEN_RESOLUTION") / 100, true);
-    if (this.MENU_UI.activeInHierarchy == flag && PlayerPrefs.GetInt("POLITIC") == 0)
+    if (this.MENU_UI.activeInHierarchy && PlayerPrefs.GetInt("POLITIC") == 0)
       this.POLITIC.SetActive(true);
     this.APPLY_FX();
     if (!MENU_MANAGER.FR && PlayerPrefs.GetInt("DAY3") != DateTime.Now.Day)
@@ -1646,11 +1638,11 @@ public class MENU_MANAGER : MonoBehaviour
       this.ONLINE_TXT.color = new Color(1f, 1f, 1f, 0.5f);
       if (!MENU_MANAGER.GOOGLE_ENTER3)
       {
-        PlayGamesClientConfiguration clientConfiguration = new PlayGamesClientConfiguration.Builder().WithInvitationDelegate(new InvitationReceivedDelegate(this.OnInvitationReceived)).Build();
+        PlayGamesClientConfiguration clientConfiguration = new PlayGamesClientConfiguration.Builder().WithInvitationDelegate(this.OnInvitationReceived).Build();
         PlayGamesPlatform.InitializeInstance(clientConfiguration);
         PlayGamesPlatform.DebugLogEnabled = false;
         PlayGamesPlatform.Activate();
-        Social.localUser.Authenticate((System.Action<bool>) (success =>
+        Social.localUser.Authenticate(success =>
         {
           if (!success)
             return;
@@ -1659,7 +1651,7 @@ public class MENU_MANAGER : MonoBehaviour
           this.ONLINE_BUTTON.interactable = true;
           this.ONLINE_TXT.color = new Color(1f, 1f, 1f, 1f);
           MENU_MANAGER.GOOGLE_ENTER = true;
-        }));
+        });
         MENU_MANAGER.GOOGLE_ENTER3 = true;
       }
     }
@@ -1679,7 +1671,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void CONNECT()
   {
     PlayGamesPlatform.Activate();
-    Social.localUser.Authenticate((System.Action<bool>) (success =>
+    Social.localUser.Authenticate(success =>
     {
       if (!success)
         return;
@@ -1688,7 +1680,7 @@ public class MENU_MANAGER : MonoBehaviour
       this.GPG_DISABLE.SetActive(false);
       this.ONLINE_BUTTON.interactable = true;
       this.ONLINE_TXT.color = new Color(1f, 1f, 1f, 1f);
-    }));
+    });
   }
 
   public void CLOSE_COMPLETE()
@@ -1703,58 +1695,58 @@ public class MENU_MANAGER : MonoBehaviour
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
     if (this.S1_ == 10)
     {
-      this.moneiy = 10000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 10000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S2_ == 10)
     {
-      this.moneiy = 30000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 30000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S3_ == 10)
     {
-      this.moneiy = 50000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 50000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S4_ == 10)
     {
-      this.moneiy = 70000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 70000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S5_ == 10)
     {
-      this.moneiy = 90000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 90000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S6_ == 10)
     {
-      this.moneiy = 120000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 120000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S7_ == 10)
     {
-      this.moneiy = 150000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 150000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S8_ == 10)
     {
-      this.moneiy = 200000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 200000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S9_ == 10)
     {
-      this.moneiy = 300000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 300000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S10_ == 10)
     {
-      this.moneiy = 400000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 400000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     if (this.S11_ == 10)
     {
-      this.moneiy = 500000;
-      this.SEASON_COMPLETE_MONEY.text = "+" + (object) this.moneiy + "$";
+      this.season_money = 500000;
+      this.SEASON_COMPLETE_MONEY.text = "+" + this.season_money + "$";
     }
     this.SEASON_COMPLETE.SetActive(false);
     this.SEASON_COMPLETE_GET.SetActive(true);
@@ -1764,7 +1756,7 @@ public class MENU_MANAGER : MonoBehaviour
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
     this.SEASON_COMPLETE_GET.SetActive(false);
-    RACING_MANAGMENT.PLAYER_MONEY_ADD += this.moneiy;
+    RACING_MANAGMENT.PLAYER_MONEY_ADD += this.season_money;
     this.UPD_PLAYER_DAT = true;
   }
 
@@ -1787,7 +1779,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void BENZ_FOR_ADS()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    ((Behaviour) this.CANVAS.GetComponent<AudioSource>()).enabled = true;
+    this.CANVAS.GetComponent<AudioSource>().enabled = true;
     this.CANVAS.GetComponent<AudioSource>().Play();
     this.NEED_BENZ_UI.SetActive(false);
     this.ADD_BENZ = true;
@@ -1798,13 +1790,12 @@ public class MENU_MANAGER : MonoBehaviour
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
     if (this.PLAYER_MONEY_ < (PlayerPrefs.GetInt("LEVEL") != 0 ? PlayerPrefs.GetInt("LEVEL") * 500 : 500))
       return;
-    ((Behaviour) this.CANVAS.GetComponent<AudioSource>()).enabled = true;
+    this.CANVAS.GetComponent<AudioSource>().enabled = true;
     this.CANVAS.GetComponent<AudioSource>().Play();
-    int int32 = Convert.ToInt32(PlayerPrefs.GetInt("MONEY"));
-    int num = PlayerPrefs.GetInt("LEVEL") != 0 ? int32 - PlayerPrefs.GetInt("LEVEL") * 500 : int32 - 500;
-    PlayerPrefs.SetInt("MONEY", num);
+    int money = PlayerPrefs.GetInt("MONEY");
+    PlayerPrefs.SetInt("MONEY", PlayerPrefs.GetInt("LEVEL") != 0 ? money - PlayerPrefs.GetInt("LEVEL") * 500 : money - 500);
     this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
-    this.PLAYER_MONEY.text = string.Empty + (object) PlayerPrefs.GetInt("MONEY") + " $";
+    this.PLAYER_MONEY.text = string.Empty + PlayerPrefs.GetInt("MONEY") + " $";
     this.NEED_BENZ_UI.SetActive(false);
     this.ADD_BENZ = true;
     PlayerPrefs.Save();
@@ -1830,7 +1821,7 @@ public class MENU_MANAGER : MonoBehaviour
 
   public void SELECT_RACE()
   {
-    if (PlayerPrefs.GetInt("CAR_" + (object) RACE_PREFAB.NEED_CAR) == 1)
+    if (PlayerPrefs.GetInt("CAR_" + RACE_PREFAB.NEED_CAR) == 1)
     {
       AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
       this.RACE_BUTTON_FX.SetActive(true);
@@ -1949,14 +1940,14 @@ public class MENU_MANAGER : MonoBehaviour
     this.RACE_BUTTON.interactable = false;
     this.RACE_BUTTON_IMG.color = new Color(0.0f, 0.0f, 0.0f, 1f);
     this.RACE_BUTTON_TEXT.color = new Color(0.0f, 0.0f, 0.0f, 1f);
-    yield return (object) new WaitForSeconds(0.0f);
+    yield return new WaitForSeconds(0.0f);
     PlayerPrefs.Save();
     Application.LoadLevel(1);
   }
 
   public void START_RACE()
   {
-    if ((double) PlayerPrefs.GetFloat("BENZIN") >= 0.20000000298023224)
+    if (PlayerPrefs.GetFloat("BENZIN") >= 0.2f)
     {
       this.CANVAS.GetComponent<GraphicRaycaster>().enabled = false;
       this.BENZIN_FILL_OLD = PlayerPrefs.GetFloat("BENZIN");
@@ -1964,7 +1955,7 @@ public class MENU_MANAGER : MonoBehaviour
       this.BENZIN_FILL = PlayerPrefs.GetFloat("BENZIN");
       this.BENZ_IMG.color = new Color(1f, 0.0f, 0.0f, 0.4f);
       PlayerPrefs.Save();
-      if (PlayerPrefs.GetInt("SEASON_" + (object) RACE_PREFAB.SEASON + "RACE_" + (object) RACE_PREFAB.ID_) == 1)
+      if (PlayerPrefs.GetInt("SEASON_" + RACE_PREFAB.SEASON + "RACE_" + RACE_PREFAB.ID_) == 1)
       {
         RACE_PREFAB.MONEY_ /= 5;
         RACE_PREFAB.DET_ /= 5;
@@ -1984,11 +1975,11 @@ public class MENU_MANAGER : MonoBehaviour
       }
       else
       {
-        int num = PlayerPrefs.GetInt("LEVEL") * 500;
+        int price = PlayerPrefs.GetInt("LEVEL") * 500;
         if (MENU_MANAGER.LANGUAGE == 0)
-          this.BENZ_TEXT_.text = "ПОЛНЫЙ БАК - " + (object) num + "$";
+          this.BENZ_TEXT_.text = "ПОЛНЫЙ БАК - " + price + "$";
         else
-          this.BENZ_TEXT_.text = "FULL TANK - " + (object) num + "$";
+          this.BENZ_TEXT_.text = "FULL TANK - " + price + "$";
       }
       AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
       this.RACE_BUTTON_FX.SetActive(false);
@@ -2017,7 +2008,6 @@ public class MENU_MANAGER : MonoBehaviour
 
   private void Update()
   {
-    bool flag = true;
     if (this.FREE_UI.activeInHierarchy)
     {
       if (MENU_MANAGER.EVENTS_)
@@ -2055,7 +2045,7 @@ public class MENU_MANAGER : MonoBehaviour
         this.FREERACE_BUTTON_TEXT.color = new Color(0.0f, 0.0f, 0.0f, 1f);
       }
     }
-    if (this.UPD_PLAYER_DAT == flag && this.CARRER_UI.activeInHierarchy == flag)
+    if (this.UPD_PLAYER_DAT && this.CARRER_UI.activeInHierarchy)
     {
       if (RACING_MANAGMENT.PLAYER_MONEY_ADD > 0)
       {
@@ -2063,7 +2053,7 @@ public class MENU_MANAGER : MonoBehaviour
         this.money_timer_ += Time.deltaTime * 500f;
         this.PLAYER_MONEY.GetComponent<Text>().color = new Color(0.0f, 1f, 0.0f, 1f);
         this.MONEY_ADD_SND.SetActive(true);
-        if ((double) this.money_timer_ > 1.0)
+        if (this.money_timer_ > 1f)
         {
           if (RACING_MANAGMENT.PLAYER_MONEY_ADD > 5000)
           {
@@ -2101,7 +2091,7 @@ public class MENU_MANAGER : MonoBehaviour
             --RACING_MANAGMENT.PLAYER_MONEY_ADD;
             this.PLAYER_MONEY_ = this.PLAYER_MONEY_ + 1;
           }
-          this.PLAYER_MONEY.text = string.Empty + (object) this.PLAYER_MONEY_ + " $";
+          this.PLAYER_MONEY.text = string.Empty + this.PLAYER_MONEY_ + " $";
           this.money_timer_ = 0.0f;
         }
       }
@@ -2113,19 +2103,19 @@ public class MENU_MANAGER : MonoBehaviour
         this.PLAYER_MONEY.GetComponent<Text>().color = new Color(1f, 1f, 1f, 1f);
         PlayerPrefs.SetInt("MONEY", this.PLAYER_MONEY_);
         PlayerPrefs.Save();
-        if ((double) RACING_MANAGMENT.PLAYER_XP_ADD > 0.0)
+        if (RACING_MANAGMENT.PLAYER_XP_ADD > 0f)
         {
           this.XP_ADD_SND.SetActive(true);
           this.CANVAS.GetComponent<GraphicRaycaster>().enabled = false;
           this.xp_timer_ += Time.deltaTime;
-          if ((double) this.xp_timer_ > 0.10000000149011612)
+          if (this.xp_timer_ > 0.1f)
           {
             RACING_MANAGMENT.PLAYER_XP_ADD -= 0.02f;
             this.PLAYER_XP_ = this.PLAYER_XP_ + 0.02f;
             this.xp_timer_ = 0.0f;
           }
           this.PLAYER_XP_LEVEL.fillAmount = this.PLAYER_XP_;
-          if ((double) this.PLAYER_XP_ > 0.99000000953674316 & PlayerPrefs.GetInt("LEVEL") < 100)
+          if (this.PLAYER_XP_ > 0.99f & PlayerPrefs.GetInt("LEVEL") < 100)
           {
             this.XP_ADD_SND.SetActive(false);
             RACING_MANAGMENT.PLAYER_XP_ADD = 0.0f;
@@ -2135,9 +2125,9 @@ public class MENU_MANAGER : MonoBehaviour
             PlayerPrefs.SetInt("LEVEL", PlayerPrefs.GetInt("LEVEL") + 1);
             PlayerPrefs.SetFloat("XP_LEVEL", this.PLAYER_XP_);
             if (MENU_MANAGER.LANGUAGE == 0)
-              this.PLAYER_LEVEL.text = string.Empty + (object) this.PLAYER_LEVEL_ + " Уровень";
+              this.PLAYER_LEVEL.text = string.Empty + this.PLAYER_LEVEL_ + " Уровень";
             else
-              this.PLAYER_LEVEL.text = string.Empty + (object) this.PLAYER_LEVEL_ + " Level";
+              this.PLAYER_LEVEL.text = string.Empty + this.PLAYER_LEVEL_ + " Level";
             PlayerPrefs.Save();
             AudioSource.PlayClipAtPoint(this.NEW_LEVEL_SND, Camera.main.transform.position);
             this.new_lvl_timer = 3f;
@@ -2146,15 +2136,15 @@ public class MENU_MANAGER : MonoBehaviour
             this.XP_ADD_SND.SetActive(false);
             this.xp_timer_ = 0.0f;
             if (PlayerPrefs.GetInt("LEVEL") == 10)
-              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_10", 100.0, (System.Action<bool>) (success => { }));
+              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_10", 100.0, success => { });
             if (PlayerPrefs.GetInt("LEVEL") == 20)
-              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_20", 100.0, (System.Action<bool>) (success => { }));
+              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_20", 100.0, success => { });
             if (PlayerPrefs.GetInt("LEVEL") == 30)
-              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_30", 100.0, (System.Action<bool>) (success => { }));
+              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_30", 100.0, success => { });
             if (PlayerPrefs.GetInt("LEVEL") == 40)
-              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_40", 100.0, (System.Action<bool>) (success => { }));
+              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_40", 100.0, success => { });
             if (PlayerPrefs.GetInt("LEVEL") == 50)
-              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_50", 100.0, (System.Action<bool>) (success => { }));
+              Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_50", 100.0, success => { });
             return;
           }
         }
@@ -2169,32 +2159,32 @@ public class MENU_MANAGER : MonoBehaviour
         }
       }
     }
-    if ((double) this.new_lvl_timer > 0.0)
+    if (this.new_lvl_timer > 0f)
     {
       this.CANVAS.GetComponent<GraphicRaycaster>().enabled = false;
       this.FX_NEW_LEVEL.SetActive(true);
       this.new_lvl_timer -= Time.deltaTime * 2f;
-      if ((double) this.new_lvl_timer < 0.10000000149011612)
+      if (this.new_lvl_timer < 0.1f)
         this.FX_NEW_LEVEL.SetActive(false);
     }
-    if ((double) this.BENZIN_FILL < (double) this.BENZIN_FILL_OLD)
+    if (this.BENZIN_FILL < this.BENZIN_FILL_OLD)
     {
       this.tm_benz += Time.deltaTime / 10f;
-      if ((double) this.tm_benz < 0.40000000596046448)
-        this.BENZIN_FILL_OLD = this.BENZIN_FILL_OLD -= Time.deltaTime / 12f;
+      if (this.tm_benz < 0.4f)
+        this.BENZIN_FILL_OLD -= Time.deltaTime / 12f;
       this.BENZIN_FILL_IMG.fillAmount = this.BENZIN_FILL_OLD;
     }
-    if (this.ADD_BENZ == flag && (double) this.BENZIN_FILL < 1.0)
+    if (this.ADD_BENZ && this.BENZIN_FILL < 1f)
     {
       this.CANVAS.GetComponent<GraphicRaycaster>().enabled = false;
       this.BENZIN_FILL += Time.deltaTime / 2f;
-      if ((double) this.BENZIN_FILL > 0.980000019073486)
+      if (this.BENZIN_FILL > 0.98f)
       {
         this.CANVAS.GetComponent<GraphicRaycaster>().enabled = true;
         this.BENZ_IMG.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
         PlayerPrefs.SetFloat("BENZIN", 1f);
         PlayerPrefs.Save();
-        ((Behaviour) this.CANVAS.GetComponent<AudioSource>()).enabled = false;
+        this.CANVAS.GetComponent<AudioSource>().enabled = false;
         this.CANVAS.GetComponent<AudioSource>().Stop();
         AudioSource.PlayClipAtPoint(this.BENZ_SND_UP, Camera.main.transform.position);
         this.BENZIN_FILL = 1f;
@@ -2206,7 +2196,7 @@ public class MENU_MANAGER : MonoBehaviour
 
   private IEnumerator LEVEL_UP()
   {
-    yield return (object) new WaitForSeconds(2f);
+    yield return new WaitForSeconds(2f);
     this.CANVAS.GetComponent<GraphicRaycaster>().enabled = true;
     AudioSource.PlayClipAtPoint(this.NOTICE_, Camera.main.transform.position);
     this.LEVEL_UP_UI.SetActive(true);
@@ -2230,13 +2220,13 @@ public class MENU_MANAGER : MonoBehaviour
     this.LEVEL_UP_UI2.SetActive(true);
     if (MENU_MANAGER.LANGUAGE == 0)
     {
-      this.LEVEL_UP_ADD_MONEY.text = "+" + (object) (5000 * PlayerPrefs.GetInt("LEVEL") / 5) + "$";
-      this.LEVEL_UP_ADD_DET.text = "+" + (object) (50 * PlayerPrefs.GetInt("LEVEL") / 10) + " ДЕТ";
+      this.LEVEL_UP_ADD_MONEY.text = "+" + (5000 * PlayerPrefs.GetInt("LEVEL") / 5) + "$";
+      this.LEVEL_UP_ADD_DET.text = "+" + (50 * PlayerPrefs.GetInt("LEVEL") / 10) + " ДЕТ";
     }
     else
     {
-      this.LEVEL_UP_ADD_MONEY.text = "+" + (object) (5000 * PlayerPrefs.GetInt("LEVEL") / 5) + "$";
-      this.LEVEL_UP_ADD_DET.text = "+" + (object) (50 * PlayerPrefs.GetInt("LEVEL") / 10) + " DET";
+      this.LEVEL_UP_ADD_MONEY.text = "+" + (5000 * PlayerPrefs.GetInt("LEVEL") / 5) + "$";
+      this.LEVEL_UP_ADD_DET.text = "+" + (50 * PlayerPrefs.GetInt("LEVEL") / 10) + " DET";
     }
   }
 
@@ -2304,7 +2294,7 @@ public class MENU_MANAGER : MonoBehaviour
       this.NEW_GAME_3D.SetActive(false);
       this.CARRER_UPDATE();
       this.EVENTS_UI.SetActive(true);
-      Social.ReportProgress("ACHIEVEMENT_ID_NEW_GAME", 100.0, (System.Action<bool>) (success => { }));
+      Social.ReportProgress("ACHIEVEMENT_ID_NEW_GAME", 100.0, success => { });
     }
   }
 
@@ -2391,7 +2381,7 @@ public class MENU_MANAGER : MonoBehaviour
 
   public void ACCEPT_RATE_GAME()
   {
-    Social.ReportProgress("ACHIEVEMENT_ID_RATE_GAME", 100.0, (System.Action<bool>) (success => { }));
+    Social.ReportProgress("ACHIEVEMENT_ID_RATE_GAME", 100.0, success => { });
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
     this.MENU_UI.SetActive(true);
     this.RATE_GAME_UI.SetActive(false);
@@ -2483,8 +2473,8 @@ public class MENU_MANAGER : MonoBehaviour
     }
     else
     {
-      this.FREE_LOC1.transform.Translate((Vector3) (Vector2.right * 150f));
-      this.FREE_LOC2.transform.Translate((Vector3) (Vector2.left * 150f));
+      this.FREE_LOC1.transform.Translate(Vector2.right * 150f);
+      this.FREE_LOC2.transform.Translate(Vector2.left * 150f);
       this.FREE_LOC3.SetActive(false);
     }
     if (PlayerPrefs.GetInt("LEVEL") > 14)
@@ -2556,8 +2546,8 @@ public class MENU_MANAGER : MonoBehaviour
     this.FREERACE_BUTTON_TEXT.color = new Color(0.0f, 0.0f, 0.0f, 1f);
     if (MENU_MANAGER.MULTIPLAYER_MODE)
     {
-      this.FREE_LOC1.transform.Translate((Vector3) (Vector2.left * 150f));
-      this.FREE_LOC2.transform.Translate((Vector3) (Vector2.right * 150f));
+      this.FREE_LOC1.transform.Translate(Vector2.left * 150f);
+      this.FREE_LOC2.transform.Translate(Vector2.right * 150f);
       this.RACE_BUTTON_FX.SetActive(false);
       this.RACE_BUTTON.interactable = false;
       this.RACE_BUTTON_IMG.color = new Color(0.0f, 0.0f, 0.0f, 1f);
@@ -2778,13 +2768,13 @@ public class MENU_MANAGER : MonoBehaviour
     this.PLAYER_MONEY_ = PlayerPrefs.GetInt("MONEY");
     this.PLAYER_XP_ = PlayerPrefs.GetFloat("XP_LEVEL");
     this.PLAYER_LEVEL_ = PlayerPrefs.GetInt("LEVEL");
-    this.STARS_.text = string.Empty + (object) PlayerPrefs.GetInt("STARS");
-    this.PLAYER_MONEY.text = string.Empty + (object) this.PLAYER_MONEY_ + " $";
+    this.STARS_.text = string.Empty + PlayerPrefs.GetInt("STARS");
+    this.PLAYER_MONEY.text = string.Empty + this.PLAYER_MONEY_ + " $";
     this.PLAYER_XP_LEVEL.fillAmount = this.PLAYER_XP_;
     if (MENU_MANAGER.LANGUAGE == 0)
-      this.PLAYER_LEVEL.text = string.Empty + (object) this.PLAYER_LEVEL_ + " Уровень";
+      this.PLAYER_LEVEL.text = string.Empty + this.PLAYER_LEVEL_ + " Уровень";
     else
-      this.PLAYER_LEVEL.text = string.Empty + (object) this.PLAYER_LEVEL_ + " Level";
+      this.PLAYER_LEVEL.text = string.Empty + this.PLAYER_LEVEL_ + " Level";
     this.BENZIN_FILL = PlayerPrefs.GetFloat("BENZIN");
     this.BENZIN_FILL_IMG.fillAmount = this.BENZIN_FILL;
     if (this.TUT_1_ != 0)

@@ -53,10 +53,6 @@ namespace GooglePlayGames.BasicApi
     }
 }
 
-// The game names these namespaces in its usings and uses nothing of them.
-namespace GooglePlayGames.BasicApi.SavedGame { internal static class Unused { } }
-namespace GooglePlayGames.OurUtils { internal static class Unused { } }
-
 namespace GooglePlayGames
 {
     using GooglePlayGames.BasicApi;
