@@ -289,8 +289,6 @@ public GameObject PAUSE_UI_;
 
 	{
 
-bool TTT = true;
-
 if (PlayerPrefs.GetInt("SHADOW") == 1) {
  QualitySettings.shadows = ShadowQuality.HardOnly;
 } else { QualitySettings.shadows = ShadowQuality.Disable; }
@@ -469,15 +467,15 @@ DUST_FX_MAT.SetColor("_EmisColor", new Color(0.2f, 0.2f, 0.2f, 1f));
      if (MENU_MANAGER.FREE_MODE_RIDE)
         {
 
-GameObject MMM = (GameObject)Instantiate(MONEY_FREERIDE, MONEY_FREERIDE.gameObject.transform.position, MONEY_FREERIDE.gameObject.transform.rotation);
+Instantiate(MONEY_FREERIDE, MONEY_FREERIDE.gameObject.transform.position, MONEY_FREERIDE.gameObject.transform.rotation);
 
              FUEL = 1;
             CAR = 1;
           
 CAMERA_SPEED_OBj.SetActive(true);
 
-       if (MENU_MANAGER.POLICE_ == TTT && MENU_MANAGER.MULTIPLAYER_MODE == false) {
-       GameObject POLIIIIIIIIC = (GameObject)Instantiate(POLICE_, POLICE_.transform.position, transform.rotation);
+       if (MENU_MANAGER.POLICE_ && MENU_MANAGER.MULTIPLAYER_MODE == false) {
+       Instantiate(POLICE_, POLICE_.transform.position, transform.rotation);
      }
 
   if (CURRENT_MAP == 1 && MENU_MANAGER.FREE_MODE_RIDE)
@@ -488,10 +486,10 @@ CAMERA_SPEED_OBj.SetActive(true);
                     {
 
                 
-GameObject GGGEEEEAR = (GameObject)Instantiate(GRAY_GEAR_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
+GameObject GRAY_GEAR = Instantiate(GRAY_GEAR_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
 
-             y_terr = Terrain.activeTerrain.SampleHeight(GGGEEEEAR.gameObject.transform.position);
-            GGGEEEEAR.gameObject.transform.position = new Vector3(GGGEEEEAR.gameObject.transform.position.x, y_terr + 61.2f, GGGEEEEAR.gameObject.transform.position.z);
+             y_terr = Terrain.activeTerrain.SampleHeight(GRAY_GEAR.gameObject.transform.position);
+            GRAY_GEAR.gameObject.transform.position = new Vector3(GRAY_GEAR.gameObject.transform.position.x, y_terr + 61.2f, GRAY_GEAR.gameObject.transform.position.z);
 
                     }
                   if (MENU_MANAGER.MULTIPLAYER_MODE)
@@ -501,7 +499,7 @@ GameObject GGGEEEEAR = (GameObject)Instantiate(GRAY_GEAR_PREFAB, new Vector3(Ran
                     {
 
                 
-GameObject GIFT_ = (GameObject)Instantiate(GIFT_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
+GameObject GIFT_ = Instantiate(GIFT_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
 
              y_terr = Terrain.activeTerrain.SampleHeight(GIFT_.gameObject.transform.position);
             GIFT_.gameObject.transform.position = new Vector3(GIFT_.gameObject.transform.position.x, y_terr + 61.2f, GIFT_.gameObject.transform.position.z);
@@ -518,10 +516,10 @@ GameObject GIFT_ = (GameObject)Instantiate(GIFT_PREFAB, new Vector3(Random.Range
                     {
 
                 
-GameObject GGGEEEEAR = (GameObject)Instantiate(GRAY_GEAR_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
+GameObject GRAY_GEAR = Instantiate(GRAY_GEAR_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
 
-             y_terr = Terrain.activeTerrain.SampleHeight(GGGEEEEAR.gameObject.transform.position);
-            GGGEEEEAR.gameObject.transform.position = new Vector3(GGGEEEEAR.gameObject.transform.position.x, y_terr - 43.2f, GGGEEEEAR.gameObject.transform.position.z);
+             y_terr = Terrain.activeTerrain.SampleHeight(GRAY_GEAR.gameObject.transform.position);
+            GRAY_GEAR.gameObject.transform.position = new Vector3(GRAY_GEAR.gameObject.transform.position.x, y_terr - 43.2f, GRAY_GEAR.gameObject.transform.position.z);
 
                     }
    if (MENU_MANAGER.MULTIPLAYER_MODE)
@@ -531,7 +529,7 @@ GameObject GGGEEEEAR = (GameObject)Instantiate(GRAY_GEAR_PREFAB, new Vector3(Ran
                     {
 
                 
-GameObject GIFT_ = (GameObject)Instantiate(GIFT_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
+GameObject GIFT_ = Instantiate(GIFT_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
 
              y_terr = Terrain.activeTerrain.SampleHeight(GIFT_.gameObject.transform.position);
             GIFT_.gameObject.transform.position = new Vector3(GIFT_.gameObject.transform.position.x, y_terr - 43.2f, GIFT_.gameObject.transform.position.z);
@@ -545,15 +543,15 @@ GameObject GIFT_ = (GameObject)Instantiate(GIFT_PREFAB, new Vector3(Random.Range
                     {
 
                 
-GameObject GGGEEEEAR = (GameObject)Instantiate(GRAY_GEAR_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
+GameObject GRAY_GEAR = Instantiate(GRAY_GEAR_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
 
 
-                   y_terr = Terrain.activeTerrain.SampleHeight(GGGEEEEAR.gameObject.transform.position);
-            GGGEEEEAR.gameObject.transform.position = new Vector3(GGGEEEEAR.gameObject.transform.position.x, y_terr + 1.3f, GGGEEEEAR.gameObject.transform.position.z);
+                   y_terr = Terrain.activeTerrain.SampleHeight(GRAY_GEAR.gameObject.transform.position);
+            GRAY_GEAR.gameObject.transform.position = new Vector3(GRAY_GEAR.gameObject.transform.position.x, y_terr + 1.3f, GRAY_GEAR.gameObject.transform.position.z);
 
 
-if (GGGEEEEAR.gameObject.transform.position.y < 2.0f) {
-Destroy(GGGEEEEAR.gameObject);
+if (GRAY_GEAR.gameObject.transform.position.y < 2.0f) {
+Destroy(GRAY_GEAR.gameObject);
 }
 
                     }
@@ -564,7 +562,7 @@ Destroy(GGGEEEEAR.gameObject);
                     {
 
                 
-GameObject GIFT_ = (GameObject)Instantiate(GIFT_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
+GameObject GIFT_ = Instantiate(GIFT_PREFAB, new Vector3(Random.Range(200 , 1700) , 500, Random.Range(200, 1700)) , gameObject.transform.rotation);
 
              y_terr = Terrain.activeTerrain.SampleHeight(GIFT_.gameObject.transform.position);
             GIFT_.gameObject.transform.position = new Vector3(GIFT_.gameObject.transform.position.x, y_terr + 1.3f, GIFT_.gameObject.transform.position.z);
@@ -668,7 +666,7 @@ if (EVENTS_MANAGMENT.GENERATE_POLICE) {
                        FX_MANAGMENT.POLICE_ALERT = false;
                        FX_MANAGMENT.POLICE_NEAR = false;
 
-                  GameObject POLIIIIIIIIC = (GameObject)Instantiate(POLICE_, POLICE_.transform.position, transform.rotation);
+                  Instantiate(POLICE_, POLICE_.transform.position, transform.rotation);
 
   }
 

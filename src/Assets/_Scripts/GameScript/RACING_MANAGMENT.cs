@@ -519,8 +519,8 @@ public class RACING_MANAGMENT : MonoBehaviour
 
             if(MENU_MANAGER.MULTIPLAYER_MODE==false)
             {
-                GameObject ____CAR = Instantiate(PLAYER_CAR_PREFAB[(MENU_MANAGER.FREE_RIDE_SEL_CAR-1)], RACE_DATA.CAR_POSITION, this.transform.rotation) as GameObject;
-                ____CAR.transform.rotation = Quaternion.Euler(0.0f, RACE_DATA.CAR_ROTATION, 0.0f);
+                GameObject CAR = Instantiate(PLAYER_CAR_PREFAB[(MENU_MANAGER.FREE_RIDE_SEL_CAR-1)], RACE_DATA.CAR_POSITION, this.transform.rotation);
+                CAR.transform.rotation = Quaternion.Euler(0.0f, RACE_DATA.CAR_ROTATION, 0.0f);
             }
 
             this.enabled = false;
@@ -628,9 +628,8 @@ public class RACING_MANAGMENT : MonoBehaviour
 
             Time.timeScale = 1.0f;
 
-            GameObject __CAR = Instantiate(PLAYER_CAR_PREFAB[RACE_PREFAB.NEED_CAR], RACE_DATA.CAR_POSITION, this.transform.rotation) as GameObject;
-            __CAR.transform.rotation = Quaternion.Euler(0.0f, RACE_DATA.CAR_ROTATION, 0.0f);
-            PLAYER_CAR = __CAR;
+            PLAYER_CAR = Instantiate(PLAYER_CAR_PREFAB[RACE_PREFAB.NEED_CAR], RACE_DATA.CAR_POSITION, this.transform.rotation);
+            PLAYER_CAR.transform.rotation = Quaternion.Euler(0.0f, RACE_DATA.CAR_ROTATION, 0.0f);
 
             if(PlayerPrefs.GetInt("SEASON_"+RACE_PREFAB.SEASON+"RACE_"+RACE_PREFAB.ID_+"STAR1")==1)
             {
@@ -1143,22 +1142,10 @@ public class RACING_MANAGMENT : MonoBehaviour
             }
 
             PLAYER_CAR.GetComponent<RCC_CarControllerV3>().brakeInput = 1f;
-            GameObject CH_MAP_LOCATION = GameObject.Find("All Audio Sources");
-            if(CH_MAP_LOCATION!=null)
+            GameObject AUDIO_SOURCES = GameObject.Find("All Audio Sources");
+            if(AUDIO_SOURCES!=null)
             {
-                CH_MAP_LOCATION.SetActive(false);
-            }
-
-            GameObject SK_MAP_LOCATION = GameObject.Find("All Audio Sources");
-            if(CH_MAP_LOCATION!=null)
-            {
-                CH_MAP_LOCATION.SetActive(false);
-            }
-
-            GameObject SMOKE = GameObject.Find("All Audio Sources");
-            if(CH_MAP_LOCATION!=null)
-            {
-                CH_MAP_LOCATION.SetActive(false);
+                AUDIO_SOURCES.SetActive(false);
             }
 
             MAIN_UI.SetActive(false);
