@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;             // ADDED to implement UI Text components
+using UnityEngine.UI;
 
 public class OPTIONS_MANAGER : MonoBehaviour 
 {
@@ -1806,4 +1806,4 @@ GAMEPAD_AVAILBLE.text = "не найден";
 }
 }
 }
-} // --------------------
+}

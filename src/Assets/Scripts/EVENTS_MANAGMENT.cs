@@ -994,9 +994,6 @@ public class EVENTS_MANAGMENT : MonoBehaviour {
 	}
 
 	void WATER(){
-		bool WA = true;
-
-
 		if (water_fill > 0.3) {
 			grayscale_Fx.enabled = true;
 			grayscale_Fx._Fade = grayfx_amount;
@@ -1004,7 +1001,7 @@ public class EVENTS_MANAGMENT : MonoBehaviour {
 				grayfx_amount += Time.deltaTime/2;
 			}
 		}
-		if (grayfx_amount > 0 & grayscale_Fx.enabled == WA & FX_MANAGMENT.IN_WATER2 == false) {			
+		if (grayfx_amount > 0 & grayscale_Fx.enabled & FX_MANAGMENT.IN_WATER2 == false) {			
 			grayfx_amount -= Time.deltaTime/3;
 			grayscale_Fx._Fade = grayfx_amount;
 			if(grayfx_amount < 0.1f){
@@ -1014,7 +1011,7 @@ public class EVENTS_MANAGMENT : MonoBehaviour {
 		}
 			
 		
-		if (FX_MANAGMENT.IN_WATER2 == WA &  water_fill < 1) {
+		if (FX_MANAGMENT.IN_WATER2 &  water_fill < 1) {
 			WATER_FILL_OBJ.SetActive (true);
 			water_fill += Time.deltaTime / 4;
 			WATER_DANGER_FILL_IMG.fillAmount = water_fill;

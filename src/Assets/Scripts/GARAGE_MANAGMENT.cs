@@ -127,7 +127,7 @@ int ACCELERATION_COST_;
 int MAX_SPEED_COST_;
 int BRAKE_COST_;
 int CONTROl_COST_;
-int gg;
+int NEED_DETAILS;
 
 public static int PLAYER_MONEY;
 public static int PLAYER_LEVEL;
@@ -465,22 +465,22 @@ CONTROl_COST.text = CONTROl_COST_ + " $";
 	UPGRD_BALANCE.text =  PLAYER_MONEY + " $";
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS D") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =POWER_COST_/180;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =POWER_COST_/180;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS C") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =POWER_COST_/140;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =POWER_COST_/140;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS B") {NEED_DETAILS_IMG.sprite = DET_SILVER;
-	gg =POWER_COST_/3000;
-	  if(SILVER_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =POWER_COST_/3000;
+	  if(SILVER_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS A") {NEED_DETAILS_IMG.sprite = DET_GOLD;
-	gg =POWER_COST_/4000;
-	  if(GOLD_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =POWER_COST_/4000;
+	  if(GOLD_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
-	NEED_DETAILS_TEXT.text = gg + string.Empty;
+	NEED_DETAILS_TEXT.text = NEED_DETAILS + string.Empty;
 	}
 	public void IMPROVE_ACC_OPEN(){
 	
@@ -492,22 +492,22 @@ CONTROl_COST.text = CONTROl_COST_ + " $";
 	UPGRD_BALANCE.text =  PLAYER_MONEY + " $";
 	
 	if (CLASS_NAME_TEXT.text == "CLASS D") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =ACCELERATION_COST_/140;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =ACCELERATION_COST_/140;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS C") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =ACCELERATION_COST_/150;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =ACCELERATION_COST_/150;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS B") {NEED_DETAILS_IMG.sprite = DET_SILVER;
-	gg =ACCELERATION_COST_/2500;
-	  if(SILVER_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =ACCELERATION_COST_/2500;
+	  if(SILVER_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS A") {NEED_DETAILS_IMG.sprite = DET_GOLD;
-	gg =ACCELERATION_COST_/4200;
-	  if(GOLD_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =ACCELERATION_COST_/4200;
+	  if(GOLD_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
-	NEED_DETAILS_TEXT.text = gg + string.Empty;
+	NEED_DETAILS_TEXT.text = NEED_DETAILS + string.Empty;
 	}
 	public void IMPROVE_BRAKE_OPEN(){
 	
@@ -519,23 +519,23 @@ CONTROl_COST.text = CONTROl_COST_ + " $";
 	UPGRD_BALANCE.text =  PLAYER_MONEY + " $";
 	
 	if (CLASS_NAME_TEXT.text == "CLASS D") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =BRAKE_COST_/120;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =BRAKE_COST_/120;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	 if (CLASS_NAME_TEXT.text == "CLASS C") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =BRAKE_COST_/150;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =BRAKE_COST_/150;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	 if (CLASS_NAME_TEXT.text == "CLASS B") {NEED_DETAILS_IMG.sprite = DET_SILVER;
-	gg =BRAKE_COST_/2500;
-	  if(SILVER_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =BRAKE_COST_/2500;
+	  if(SILVER_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS A") {NEED_DETAILS_IMG.sprite = DET_GOLD;
-	gg =BRAKE_COST_/4500;
-	  if(GOLD_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =BRAKE_COST_/4500;
+	  if(GOLD_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	
-	NEED_DETAILS_TEXT.text = gg + string.Empty;
+	NEED_DETAILS_TEXT.text = NEED_DETAILS + string.Empty;
 	}
 	
 	public void IMPROVE_UPRGD_CLOSE(){
@@ -557,23 +557,23 @@ CONTROl_COST.text = CONTROl_COST_ + " $";
 	UPGRD_BALANCE.text =  PLAYER_MONEY + " $";
 	
 	 if (CLASS_NAME_TEXT.text == "CLASS D") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =CONTROl_COST_/120;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =CONTROl_COST_/120;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	 if (CLASS_NAME_TEXT.text == "CLASS C") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =CONTROl_COST_/150;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =CONTROl_COST_/150;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	 if (CLASS_NAME_TEXT.text == "CLASS B") {NEED_DETAILS_IMG.sprite = DET_SILVER;
-	gg =CONTROl_COST_/2500;
-	  if(SILVER_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =CONTROl_COST_/2500;
+	  if(SILVER_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	    if (CLASS_NAME_TEXT.text == "CLASS A") {NEED_DETAILS_IMG.sprite = DET_GOLD;
-	gg =CONTROl_COST_/4500;
-	  if(GOLD_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =CONTROl_COST_/4500;
+	  if(GOLD_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	
-	NEED_DETAILS_TEXT.text = gg + string.Empty;
+	NEED_DETAILS_TEXT.text = NEED_DETAILS + string.Empty;
 	}
 	
 	
@@ -587,22 +587,22 @@ CONTROl_COST.text = CONTROl_COST_ + " $";
 	UPGRD_BALANCE.text =  PLAYER_MONEY + " $";
 	
 	if (CLASS_NAME_TEXT.text == "CLASS D") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =MAX_SPEED_COST_/120;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =MAX_SPEED_COST_/120;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	if (CLASS_NAME_TEXT.text == "CLASS C") {NEED_DETAILS_IMG.sprite = DET_GRAY;
-	gg =MAX_SPEED_COST_/150;
-	  if(GRAY_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =MAX_SPEED_COST_/150;
+	  if(GRAY_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	if (CLASS_NAME_TEXT.text == "CLASS B") {NEED_DETAILS_IMG.sprite = DET_SILVER;
-	gg =MAX_SPEED_COST_/3000;
-	  if(SILVER_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =MAX_SPEED_COST_/3000;
+	  if(SILVER_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
 	if (CLASS_NAME_TEXT.text == "CLASS A") {NEED_DETAILS_IMG.sprite = DET_GOLD;
-	gg =MAX_SPEED_COST_/4500;
-	  if(GOLD_DETAIL<gg){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
+	NEED_DETAILS =MAX_SPEED_COST_/4500;
+	  if(GOLD_DETAIL<NEED_DETAILS){UPGRD_ACCEPT.interactable = false;}else{UPGRD_ACCEPT.interactable = true;}}
 	
-	NEED_DETAILS_TEXT.text = gg + string.Empty;
+	NEED_DETAILS_TEXT.text = NEED_DETAILS + string.Empty;
 	}
 	
 	public void IMPROVE_ACCEPT(){
@@ -662,10 +662,10 @@ CONTROl_COST.text = CONTROl_COST_ + " $";
 		IMPROVE_ACCEPT_CO = true;	
 		}}
 	
-	if (CLASS_NAME_TEXT.text == "CLASS D") {GRAY_DETAIL = GRAY_DETAIL - gg;}
-	if (CLASS_NAME_TEXT.text == "CLASS C") {GRAY_DETAIL = GRAY_DETAIL - gg;}
-	if (CLASS_NAME_TEXT.text == "CLASS B") {SILVER_DETAIL = SILVER_DETAIL - gg;}
-	if (CLASS_NAME_TEXT.text == "CLASS A") {GOLD_DETAIL = GOLD_DETAIL - gg;}
+	if (CLASS_NAME_TEXT.text == "CLASS D") {GRAY_DETAIL = GRAY_DETAIL - NEED_DETAILS;}
+	if (CLASS_NAME_TEXT.text == "CLASS C") {GRAY_DETAIL = GRAY_DETAIL - NEED_DETAILS;}
+	if (CLASS_NAME_TEXT.text == "CLASS B") {SILVER_DETAIL = SILVER_DETAIL - NEED_DETAILS;}
+	if (CLASS_NAME_TEXT.text == "CLASS A") {GOLD_DETAIL = GOLD_DETAIL - NEED_DETAILS;}
 	
 	PlayerPrefs.SetInt("GRAY_DET",GRAY_DETAIL);
 	PlayerPrefs.SetInt("SILVER_DET",SILVER_DETAIL);
@@ -1137,8 +1137,7 @@ public void ACCEPT_BUY_CAR()
 	void Update () {
 	
 	
-	 bool check = true;
-    if (MENU_MANAGER.FREE_MODE_RIDE == check & BUY_BUTTON_obj.activeInHierarchy == false) { SEL_BUTTON.SetActive(true); } else { SEL_BUTTON.SetActive(false); }
+    if (MENU_MANAGER.FREE_MODE_RIDE & BUY_BUTTON_obj.activeInHierarchy == false) { SEL_BUTTON.SetActive(true); } else { SEL_BUTTON.SetActive(false); }
 if(POWER.fillAmount < CAR_POWER){POWER.fillAmount += Time.deltaTime/2 ;}
 if(POWER_LIMIT.fillAmount < CAR_POWER_LIMIT){POWER_LIMIT.fillAmount += Time.deltaTime/2 ;}
 

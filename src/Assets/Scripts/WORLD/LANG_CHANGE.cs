@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class LANG_CHANGE : MonoBehaviour {
-	private int GG;
 	public string RUS;
 	public string ENG;
 	// Use this for initialization

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class line : MonoBehaviour {
 
-	private float gg;
+	private float offset;
 	void LateUpdate () {
-		gg += Time.deltaTime;
-		gameObject.GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2 (gg, 0);
+		offset += Time.deltaTime;
+		gameObject.GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2 (offset, 0);
 	}
 
 }

@@ -316,7 +316,7 @@ public class RACE_PREFAB : MonoBehaviour {
         }
 
 
-        if (NEED_CAR_ == 0)
+        if (NEED_CAR_ == NEED_CAR__.ADPMINIZ)
         {
             NEED_CAR = 0;
         }
@@ -488,7 +488,7 @@ public class RACE_PREFAB : MonoBehaviour {
             LOCATION_SELECT = 3;
         }
 
-        if (CLASS == 0)
+        if (CLASS == CLASS_.CLASSD)
         {
             CLASS_TXT.text = "CLASS D";
             CLASS_IMG.color = new Color(0, 0.67f, 1, 1);

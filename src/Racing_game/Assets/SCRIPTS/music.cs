@@ -99,10 +99,9 @@ public class music : MonoBehaviour
 
 	void LateUpdate()
 	{
-        bool b = true;
 		if(Time.frameCount % 20 == 0)
 		{
-            if(RADIO_MANAGER.RADIO_STATION_SELECT == b && MENU_MANAGER.FREE_MODE_RIDE == b ) {
+            if(RADIO_MANAGER.RADIO_STATION_SELECT && MENU_MANAGER.FREE_MODE_RIDE ) {
                 if(RADIO_MANAGER.RADIO_STATION == 1) {
                     playDNBMusics();
                 }
