@@ -51,8 +51,8 @@ public class MENU_MANAGER : MonoBehaviour
   public GameObject FREE_LIGHT_CLOUDS;
   public GameObject FREE_HIGH_CLOUDS;
   public static int FREE_RIDE_SEL_CAR = 0;
+  private int free_weather = 0;
   private int free_day_time = 0;
-  private int free_day_time2 = 0;
   private int gdpr = 0;
   public GameObject CLOSEN_SEASON;
   public GameObject[] SEASONS_OBJ;
@@ -2030,7 +2030,7 @@ public class MENU_MANAGER : MonoBehaviour
         this.FREE_POLICE.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
         this.FREE_POLICE_TXT.color = new Color(1f, 1f, 1f, 0.5f);
       }
-      if (this.free_day_time2 > 0 & this.free_day_time > 0 && RACE_PREFAB.LOCATION_SELECT > 2)
+      if (this.free_day_time > 0 & this.free_weather > 0 && RACE_PREFAB.LOCATION_SELECT > 2)
       {
         this.FREERACE_BUTTON_FX.SetActive(true);
         this.FREERACE_BUTTON.interactable = true;
@@ -2512,8 +2512,8 @@ public class MENU_MANAGER : MonoBehaviour
     this.FREE_LOC1.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.FREE_LOC2.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
     this.FREE_LOC3.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+    this.free_weather = 0;
     this.free_day_time = 0;
-    this.free_day_time2 = 0;
     MENU_MANAGER.FREE_MODE_RIDE = true;
     this.RACE_BUTTON_FX.SetActive(false);
     this.RACE_BUTTON.interactable = false;
@@ -2538,8 +2538,8 @@ public class MENU_MANAGER : MonoBehaviour
   {
     MENU_MANAGER.FREE_RIDE_SEL_CAR = 0;
     MENU_MANAGER.FREE_MODE_RIDE = false;
+    this.free_weather = 0;
     this.free_day_time = 0;
-    this.free_day_time2 = 0;
     this.FREERACE_BUTTON_FX.SetActive(false);
     this.FREERACE_BUTTON.interactable = false;
     this.FREERACE_BUTTON_IMG.color = new Color(0.0f, 0.0f, 0.0f, 1f);
@@ -2601,16 +2601,16 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_MORNING()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time2 = 1;
+    this.free_day_time = 1;
     this.FREE_MORNING.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_DAY.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_NIGHT.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_EVENING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
-    if (this.free_day_time == 1)
+    if (this.free_weather == 1)
       GAME_MANAGMENT.CURRENT_TIME = "CLEAR_MORNING";
-    if (this.free_day_time == 2)
+    if (this.free_weather == 2)
       GAME_MANAGMENT.CURRENT_TIME = "CLOUD_LOW_MORNING";
-    if (this.free_day_time != 3)
+    if (this.free_weather != 3)
       return;
     GAME_MANAGMENT.CURRENT_TIME = "CLOUD_HIGH_MORNING";
   }
@@ -2618,16 +2618,16 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_DAY()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time2 = 2;
+    this.free_day_time = 2;
     this.FREE_DAY.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_MORNING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_NIGHT.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_EVENING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
-    if (this.free_day_time == 1)
+    if (this.free_weather == 1)
       GAME_MANAGMENT.CURRENT_TIME = "CLEAR_DAY";
-    if (this.free_day_time == 2)
+    if (this.free_weather == 2)
       GAME_MANAGMENT.CURRENT_TIME = "CLOUD_LOW_DAY";
-    if (this.free_day_time != 3)
+    if (this.free_weather != 3)
       return;
     GAME_MANAGMENT.CURRENT_TIME = "CLOUD_HIGH_DAY";
   }
@@ -2635,16 +2635,16 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_EVENING()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time2 = 3;
+    this.free_day_time = 3;
     this.FREE_EVENING.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_MORNING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_NIGHT.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_DAY.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
-    if (this.free_day_time == 1)
+    if (this.free_weather == 1)
       GAME_MANAGMENT.CURRENT_TIME = "CLEAR_EVENING";
-    if (this.free_day_time == 2)
+    if (this.free_weather == 2)
       GAME_MANAGMENT.CURRENT_TIME = "CLOUD_LOW_EVENING";
-    if (this.free_day_time != 3)
+    if (this.free_weather != 3)
       return;
     GAME_MANAGMENT.CURRENT_TIME = "CLOUD_HIGH_EVENING";
   }
@@ -2652,16 +2652,16 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_NIGHT()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time2 = 4;
+    this.free_day_time = 4;
     this.FREE_NIGHT.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_MORNING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_EVENING.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_DAY.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
-    if (this.free_day_time == 1)
+    if (this.free_weather == 1)
       GAME_MANAGMENT.CURRENT_TIME = "CLEAR_NIGHT";
-    if (this.free_day_time == 2)
+    if (this.free_weather == 2)
       GAME_MANAGMENT.CURRENT_TIME = "CLOUD_LOW_NIGHT";
-    if (this.free_day_time != 3)
+    if (this.free_weather != 3)
       return;
     GAME_MANAGMENT.CURRENT_TIME = "CLOUD_HIGH_NIGHT";
   }
@@ -2669,7 +2669,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_CLEAR()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time = 1;
+    this.free_weather = 1;
     this.FREE_SUN.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_LIGHT_CLOUDS.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_HIGH_CLOUDS.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
@@ -2682,7 +2682,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_LOW_CLOUDS()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time = 2;
+    this.free_weather = 2;
     this.FREE_LIGHT_CLOUDS.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_SUN.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_HIGH_CLOUDS.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
@@ -2695,7 +2695,7 @@ public class MENU_MANAGER : MonoBehaviour
   public void SEL_HIGH_CLOUDS()
   {
     AudioSource.PlayClipAtPoint(this.CLICK_ON, Camera.main.transform.position);
-    this.free_day_time = 3;
+    this.free_weather = 3;
     this.FREE_HIGH_CLOUDS.GetComponent<Image>().color = new Color(0.0f, 1f, 0.0f, 1f);
     this.FREE_SUN.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
     this.FREE_LIGHT_CLOUDS.GetComponent<Image>().color = new Color(1f, 1f, 1f, 0.5f);
